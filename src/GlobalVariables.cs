@@ -2140,6 +2140,14 @@ namespace Server
         /// </summary>
         public const int PRGORAM_MOW_DEPARTURE_TIME_NOT_SET = 65535;
 
+        public enum DataBaseItemType
+        {
+            NONE,
+            TABLE,
+            USER_DEFINED_TYPE,
+            STORED_PROCEDURE
+        }
+
         public enum BackgroundThreadState
         {
             Start = 0,
@@ -2277,7 +2285,8 @@ namespace Server
             Auto,  //default mode, run test commands one by one
             Single_command,  // run only current test command
             Start_from, //start test after return to connection to robot, start from the last command executed, and run untill last command
-            Ignor_fail  //ignor failures, use pass\fail user message
+            Ignor_fail,  //ignor failures, use pass\fail user message
+            Calibration
         }
 
         public enum NextCommandType
@@ -2626,7 +2635,7 @@ namespace Server
             public string Name { get; set; }
             public int Value { get; set; }
 
-            public NameValue(string name, int value)
+            public NameValue(string name, int value = 0)
             {
                 this.Name = name;
                 this.Value = value;
@@ -2846,7 +2855,7 @@ namespace Server
             public double? Min_expected_value { get; set; }
             public double? Max_expected_value { get; set; }
             public List<int> Expected_values;
-            public object Result_values { get; set; }
+            public dynamic Result_values { get; set; }
             public ResultAnalizeFunction Analize_function;
             public int Sampling_time;
             public int Sampling_number;

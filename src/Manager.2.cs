@@ -3,20 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using Newtonsoft.Json;
-using System.Windows.Forms;
 using System.IO;
-using DispatchId.responses;
 using Server.API;
 using Server.Events;
-using Atlassian.Jira;
-using static GlobalVariables;
-using static GlobalFunctions;
-using Server.Logger;
-using Server.Publisher;
+using static Server.GlobalVariables;
+using static Server.GlobalFunctions;
 using System.Data.Common;
 using System.Management;                        // need to add System.Management to your references
-using STMApi;
-using SVP_API;
 
 namespace Server
 {

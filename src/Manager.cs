@@ -1,7 +1,5 @@
 using Server.API;
-using Server.API.Protocl;
 using Server.Events;
-using Server.Models;
 using Server.Properties;
 using System;
 using System.Collections.Concurrent;

@@ -2,7 +2,6 @@ using System.Diagnostics;
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using System.Windows.Forms;
 using System.Linq;
 using System.Timers;
 using System.Data;
