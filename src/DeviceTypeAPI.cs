@@ -7,5 +7,10 @@ namespace Server
     {
         public ConnectionType Connection_type;
         public DeviceType Device_type;
+
+        // Each whole packet that comes in on the device's port.
+        public virtual void Analyze_incoming_packet(byte[] packet)
+        {
+        }
     }
 }
