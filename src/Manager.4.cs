@@ -44,6 +44,10 @@ namespace Server
 
         public static RobotConfigurationInfo Robot_info = new RobotConfigurationInfo();
         public static RobotAPI Robot_api;
+        // The ports the robot families share, and the event their incoming packets signal.
+        public static Usb Usb_communication;
+        public static BLE Ble_communication;
+        public static AutoResetEvent Incoming_byte_auto_reset_event = new AutoResetEvent(false);
         // Index 0 is the robot's slot, index 1 the test rig.
         public static List<DeviceTypeAPI> Devices = new List<DeviceTypeAPI>();
         public static bool Robot_get_setting_enable;

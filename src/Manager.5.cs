@@ -61,21 +61,6 @@ namespace Server
             throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
         }
 
-        public static int Get_api_message_id(string api_message_name, DeviceType device_type)
-        {
-            throw new NotImplementedException("Robot API: DeviceTypeAPI, RobotAPI, RkAPI's message tables and parsers, the other robot families");
-        }
-
-        public static string Get_api_message_id(int api_message_id, DeviceType device_type)
-        {
-            throw new NotImplementedException("Robot API: DeviceTypeAPI, RobotAPI, RkAPI's message tables and parsers, the other robot families");
-        }
-
-        public static int Get_index_of_enum_value(string enum_name, string value_name)
-        {
-            throw new NotImplementedException("Robot API: DeviceTypeAPI, RobotAPI, RkAPI's message tables and parsers, the other robot families");
-        }
-
         public static long Get_robot_telemetry_by_index(int telemetry_index, bool send_request)
         {
             throw new NotImplementedException("Run diagnostic tests on the robot and the test rig");

@@ -1,9 +1,16 @@
+using System;
+using System.Linq;
 using static Server.GlobalVariables;
 
 namespace Server
 {
     public partial class RkAPI : RobotAPI
     {
+        // A BIT request of this sub type asks for the BIT's last state again.
+        private const byte BIT_LAST_STATE_REQUEST = 0xFF;
+
+        private static int Last_bit_id;
+
         // Message ids from 1, in the order of GlobalVariables.ApiMessageIdNames.
         public enum ApiMessageId
         {
@@ -177,6 +184,68 @@ namespace Server
         public enum FakeButtonPressType
         {
             button_ok
+        }
+
+        #region Incoming packets
+
+        // Each field takes the bytes up to the next field's offset: one byte unsigned, two and four
+        // bytes signed.
+        public override void Analyze_incoming_telemetry_message(byte[] incoming_packet, int message_size, int packet_type, int message_id, int indication_byte_1, int indication_byte_2)
+        {
+            int[] offsets = Enum.GetValues(typeof(TelemetryIndex)).Cast<int>().Distinct().OrderBy(offset => offset).Append(API_MSG_TYPE_RK_TELEMETRY_DATA_SIZE).ToArray();
+            for (int field = 0; field < offsets.Length - 1; field++)
+            {
+                int offset = offsets[field];
+                long value;
+                switch (offsets[field + 1] - offset)
+                {
+                    case 1:
+                        value = incoming_packet[offset];
+                        break;
+                    case 2:
+                        value = BitConverter.ToInt16(incoming_packet, offset);
+                        break;
+                    default:
+                        value = BitConverter.ToInt32(incoming_packet, offset);
+                        break;
+                }
+                Response_info[message_id].api_parameters[offset].parameter = value;
+            }
+        }
+
+        public override void Analyze_incoming_eeprom_param_message(byte[] incoming_packet, int message_size, int packet_type, int message_id, int indication_byte_1, int indication_byte_2)
+        {
+            Store_eeprom_param(incoming_packet, message_id, API_MSG_TYPE_EEPROM_PARAM_GET_INDEX_PARAM_VALUE);
+        }
+
+        // The BIT's state, its user message and error bitmap, then its input and output values.
+        public override void Analyze_incoming_bit_message(byte[] incoming_packet, int message_size, int packet_type, int message_id, int indication_byte_1, int indication_byte_2)
+        {
+            Last_bit_id = incoming_packet[BIT_OUTGOING_BIT_ID_INDEX];
+            Last_bit_state = incoming_packet[BIT_OUTGOING_BIT_STATE_INDEX];
+            Last_bit_user_message = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, BIT_OUTGOING_USER_MESSAGE_ID_INDEX);
+
+            int values_count = incoming_packet[BIT_OUTGOING_INPUT_PARAM_COUNT_INDEX] + incoming_packet[BIT_OUTGOING_OUTPUT_PARAM_COUNT_INDEX];
+            for (int value = 0; value < values_count; value++)
+            {
+                Response_info[message_id].api_parameters[value].parameter = BitConverter.ToInt16(incoming_packet, BIT_OUTGOING_PARAM_START_INDEX + (value * 2));
+            }
+        }
+
+        #endregion
+
+        // The timer's handler while a BIT result is awaited: asks again for the BIT's last state,
+        // at most BIT_RESULT_REQEST_COUNT times.
+        private void Robot_get_bit_results(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            if (Bit_result_recive_counter-- > 0)
+            {
+                Send_api_message((int)ApiMessageId.Bit, null, false, 1000, (byte)Last_bit_id, BIT_LAST_STATE_REQUEST);
+            }
+            else
+            {
+                Bit_result_recived_timer.Enabled = false;
+            }
         }
     }
 }

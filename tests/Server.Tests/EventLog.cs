@@ -36,6 +36,15 @@ namespace Server.Tests
             PublisherAPI.Server_event -= On_event;
         }
 
+        // A long packet as the robot sends it.
+        public static byte[] Long_packet(byte message_id, params byte[] data)
+        {
+            List<byte> packet = new List<byte> { 0xAA, 0x01, (byte)(9 + data.Length), 0, 0, message_id, 0, 0 };
+            packet.AddRange(data);
+            packet.Add((byte)packet.Sum(b => b));
+            return packet.ToArray();
+        }
+
         // A table shaped like a SQL result: each column takes the type of its first non-null value.
         public static DataTable Table(string[] columns, params object[][] rows)
         {

@@ -23,14 +23,6 @@ namespace Server.Tests
             }
         }
 
-        private static byte[] Long_packet(byte message_id, params byte[] data)
-        {
-            List<byte> packet = new List<byte> { 0xAA, 0x01, (byte)(9 + data.Length), 0, 0, message_id, 0, 0 };
-            packet.AddRange(data);
-            packet.Add((byte)packet.Sum(b => b));
-            return packet.ToArray();
-        }
-
         [Fact]
         public void Usb_lists_the_stmicro_ports_and_announces_them()
         {
@@ -55,7 +47,7 @@ namespace Server.Tests
             Assert.Equal(new[] { "RK_Mower_0042" }, ble.Scan());
 
             ble.Connect("RK_Mower_0042");
-            ble.Write(Long_packet(15), 0, 9);
+            ble.Write(EventLog.Long_packet(15), 0, 9);
             StandIn.Wait_for(() => robot.Packets.Count > 0, "the robot configuration");
             Assert.Equal(15, robot.Packets[0][5]);
 
@@ -82,8 +74,8 @@ namespace Server.Tests
             port.Connect(Marshal.PtrToStringAnsi(ttyname(slave)));
             Assert.True(port.Is_open());
 
-            byte[] first = Long_packet(4, 15);
-            byte[] bad = Long_packet(4, 16);
+            byte[] first = EventLog.Long_packet(4, 15);
+            byte[] bad = EventLog.Long_packet(4, 16);
             bad[^1]++;
             // Noise, a packet split over two writes, a bad checksum, then a good packet.
             robot_side.Write(new byte[] { 0x55, 0xAA, 0x37 });
@@ -93,7 +85,7 @@ namespace Server.Tests
             Assert.Empty(owner.Packets);
             robot_side.Write(first, 5, first.Length - 5);
             robot_side.Write(bad);
-            robot_side.Write(Long_packet(4, 17));
+            robot_side.Write(EventLog.Long_packet(4, 17));
             robot_side.Flush();
 
             StandIn.Wait_for(() => owner.Packets.Count >= 2, "two packets");

@@ -1,0 +1,62 @@
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Xunit;
+using static Server.GlobalVariables;
+
+namespace Server.Tests
+{
+    public class RobotApiTests
+    {
+        private static long Value(RkAPI robot, RkAPI.ApiMessageId message_id, int index)
+        {
+            return robot.Response_info[(int)message_id].api_parameters[index].parameter;
+        }
+
+        [Fact]
+        public void RkApi_reads_configuration_telemetry_and_a2d_from_the_robot()
+        {
+            using StandIn stand_in = new StandIn();
+            RkAPI robot = RkAPI.Instance(ConnectionType.Usb, "COM7");
+
+            Assert.True(robot.Send_api_message((int)RkAPI.ApiMessageId.Robot_configuration, null, true, 2000));
+            Assert.Equal(RobotType.RK_robot, (RobotType)Value(robot, RkAPI.ApiMessageId.Robot_configuration, 0));
+            Assert.Equal(1234, Manager.Robot_info.Software_release_id);
+            Assert.Equal(300, Manager.Robot_info.Monitor_release_id);
+            Assert.Equal(7, Manager.Robot_info.Model_id);
+            Assert.Equal(12, Manager.Robot_info.BLE_software_id);
+
+            // Widths up to the next field: two bytes signed, one byte unsigned.
+            Assert.True(robot.Send_api_message((int)RkAPI.ApiMessageId.Telemetry, null, true, 2000));
+            Assert.Equal(25123, Value(robot, RkAPI.ApiMessageId.Telemetry, (int)RkAPI.TelemetryIndex.battery_voltage));
+            Assert.Equal(-850, Value(robot, RkAPI.ApiMessageId.Telemetry, (int)RkAPI.TelemetryIndex.battery_current));
+            Assert.Equal(36, Value(robot, RkAPI.ApiMessageId.Telemetry, Manager.Get_index_of_enum_value("TelemetryIndex", "mainboard_temperature")));
+
+            Assert.True(robot.Send_api_message((int)RkAPI.ApiMessageId.A2d, null, true, 2000));
+            long[] readings = Enumerable.Range(0, 5).Select(index => Value(robot, RkAPI.ApiMessageId.A2d, index)).ToArray();
+            Assert.Equal(new long[] { 3120, 2800, 150, 160, 900 }, readings);
+
+            // A count of 0 changes no reading.
+            robot.Analyze_incoming_packet(EventLog.Long_packet((byte)RkAPI.ApiMessageId.A2d, 0));
+            Assert.Equal(3120, Value(robot, RkAPI.ApiMessageId.A2d, 0));
+        }
+
+        [Fact]
+        public void A_request_waits_for_its_own_reply_only()
+        {
+            // Nothing answers on this port.
+            RkAPI robot = RkAPI.Instance(ConnectionType.Usb, "COM_nobody");
+
+            Task<bool> configuration = Task.Run(() => robot.Send_api_message((int)RkAPI.ApiMessageId.Robot_configuration, null, true, 1000));
+            Thread.Sleep(200);
+            robot.Analyze_incoming_packet(EventLog.Long_packet((byte)RkAPI.ApiMessageId.Acknowledge, (byte)RkAPI.ApiMessageId.Dummy));
+            Assert.False(configuration.Result);
+
+            // An acknowledge carrying the message's id answers it.
+            Task<bool> dummy = Task.Run(() => robot.Send_api_message((int)RkAPI.ApiMessageId.Dummy, null, true, 3000));
+            Thread.Sleep(200);
+            robot.Analyze_incoming_packet(EventLog.Long_packet((byte)RkAPI.ApiMessageId.Acknowledge, (byte)RkAPI.ApiMessageId.Dummy));
+            Assert.True(dummy.Result);
+        }
+    }
+}
