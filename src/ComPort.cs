@@ -245,6 +245,8 @@ namespace Server
             }
             catch (Exception ex)
             {
+                // The next write opens the port again, e.g. when the device came back.
+                Close();
                 Manager.Catch_exception(ex, "Write");
                 return false;
             }

@@ -6,61 +6,6 @@ namespace Server
 {
     public static partial class Manager
     {
-        static void Set_client_type(ClientType client_type)
-        {
-            throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
-        }
-
-        static void Robot_enable_periodic_communication(bool enable, int interval)
-        {
-            throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
-        }
-
-        static RobotType Robot_get_type(bool check_connection, int wait_time)
-        {
-            throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
-        }
-
-        static bool Get_robot_eeprom_strings(int first_string_id, int strings_count, int wait_time)
-        {
-            throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
-        }
-
-        static void Robot_check_connection(bool enable, int interval)
-        {
-            throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
-        }
-
-        static bool Find_robot_configuration()
-        {
-            throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
-        }
-
-        static void Check_for_notifications()
-        {
-            throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
-        }
-
-        static void Robot_enable_get_settings()
-        {
-            throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
-        }
-
-        static void Init_debug_excel_param()
-        {
-            throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
-        }
-
-        static void Update_setting_last_com()
-        {
-            throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
-        }
-
-        static bool Get_robot_debug_enable()
-        {
-            throw new NotImplementedException("Start the server, find and connect the robot, watch the connection; the example client");
-        }
-
         public static long Get_robot_telemetry_by_index(int telemetry_index, bool send_request)
         {
             throw new NotImplementedException("Run diagnostic tests on the robot and the test rig");

@@ -119,6 +119,9 @@ namespace Server
                     case ApiMessageIdNames.MISCELLANEOUS:
                         Analyze_incoming_miscellaneous_message(incoming_packet, message_size, packet_type, message_id, indication_byte_1, indication_byte_2);
                         break;
+                    case ApiMessageIdNames.USER_MESSAGE:
+                        Analyze_incoming_user_message(incoming_packet, message_size, packet_type, message_id, indication_byte_1, indication_byte_2);
+                        break;
                     case ApiMessageIdNames.BIT:
                         Analyze_incoming_bit_message(incoming_packet, message_size, packet_type, message_id, indication_byte_1, indication_byte_2);
                         break;
@@ -218,6 +221,14 @@ namespace Server
             {
                 Response_info[message_id].api_parameters[value_count++].parameter = BitConverter.ToInt16(incoming_packet, index);
             }
+        }
+
+        // The message type (RobotMessageType), then the u16 message id.
+        public virtual void Analyze_incoming_user_message(byte[] incoming_packet, int message_size, int packet_type, int message_id, int indication_byte_1, int indication_byte_2)
+        {
+            int index = Data_start(incoming_packet);
+            Response_info[message_id].api_parameters[0].parameter = incoming_packet[index];
+            Response_info[message_id].api_parameters[1].parameter = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, index + 1);
         }
 
         public virtual void Analyze_incoming_bit_message(byte[] incoming_packet, int message_size, int packet_type, int message_id, int indication_byte_1, int indication_byte_2)

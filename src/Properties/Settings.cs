@@ -34,5 +34,12 @@ namespace Server.Properties
             get { return (int)this["Selected_language"]; }
             set { this["Selected_language"] = value; }
         }
+
+        [System.Configuration.UserScopedSetting()]
+        public System.Collections.Specialized.StringCollection Last_used_com_ports
+        {
+            get { return (System.Collections.Specialized.StringCollection)this["Last_used_com_ports"]; }
+            set { this["Last_used_com_ports"] = value; }
+        }
     }
 }

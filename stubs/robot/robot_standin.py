@@ -24,7 +24,7 @@ ROBOT, ATE = 0, 1
 A2D, TELEMETRY, BIT, ACKNOWLEDGE, DUMMY = 1, 2, 3, 4, 5
 EEPROM_PARAM_GET, EEPROM_PARAM_SET, FACTORY_DEFAULT, EEPROM_STRING_GET = 6, 7, 8, 9
 FAKE_BUTTON_PRESS, EEPROM_PARAM_GET_DEFAULT, ROBOT_CONFIGURATION = 11, 12, 15
-MISCELLANEOUS, EEPROM_STRING_SET = 22, 23
+MISCELLANEOUS, EEPROM_STRING_SET, USER_MESSAGE = 22, 23, 27
 BUTTON_OK = 0  # RkAPI.FakeButtonPressType.button_ok
 
 BIT_IN_PROGRESS, BIT_WAIT_FOR_USER, BIT_SUCCESS, BIT_FAILURE = 1, 2, 3, 4
@@ -101,6 +101,8 @@ class Robot:
         self.parameters = dict(self.defaults)
         self.strings = {0: "RK2024000123", 1: "MB0099887", 2: "MB-REV-C"}
         self.miscellaneous = {1: [120, -45, 3], 2: [1]}
+        # The message the robot shows: RobotMessageType (0 user message) and its id.
+        self.user_message = (0, 3)
         # BIT id -> (user message id or None, error bitmap at the end)
         self.bits = {1: (None, 0), 2: (None, 0b100), 3: (7, 0)}
         self.last_bit = None
@@ -142,6 +144,8 @@ class Robot:
         elif message_id == MISCELLANEOUS:
             values = self.miscellaneous.get(ind1, [0])
             send(MISCELLANEOUS, b"".join(struct.pack("<h", v) for v in values), ind1)
+        elif message_id == USER_MESSAGE:
+            send(USER_MESSAGE, struct.pack("<BH", *self.user_message))
         elif message_id == BIT:
             self.bit(link, ind1, ind2, data)
         elif message_id == FAKE_BUTTON_PRESS:

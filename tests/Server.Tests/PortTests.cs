@@ -10,8 +10,16 @@ using Xunit;
 
 namespace Server.Tests
 {
+    [Collection("Robot")]
     public class PortTests
     {
+        private readonly RobotFixture fixture;
+
+        public PortTests(RobotFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
         // Keeps each packet its port hands over.
         private class Recorder : DeviceTypeAPI
         {
@@ -28,7 +36,7 @@ namespace Server.Tests
         {
             using EventLog log = new EventLog();
             Environment.SetEnvironmentVariable("WMI_STANDIN_DEVICES",
-                "Win32_PnPEntity:Caption=STMicroelectronics Virtual COM Port (COM7);Win32_PnPEntity:Caption=Other Serial Port (COM3);Win32_PnPSignedDriver:DeviceName=CSR8510 A10");
+                "Win32_PnPEntity:Caption=Other Serial Port (COM3);Win32_PnPEntity:Caption=STMicroelectronics Virtual COM Port (COM7);Win32_PnPSignedDriver:DeviceName=CSR8510 A10");
 
             Usb usb = new Usb(new AutoResetEvent(false));
 
@@ -39,7 +47,7 @@ namespace Server.Tests
         [Fact]
         public void Ble_scans_the_dongle_and_connects_a_robot()
         {
-            using StandIn stand_in = new StandIn();
+            StandIn stand_in = fixture.Stand_in;
             Recorder robot = new Recorder();
             BLE ble = new BLE(new AutoResetEvent(false)) { Port_name = BLE.BLE_FIXED_COMPORT, Owner = robot };
 

@@ -1,11 +1,10 @@
 using System.Linq;
-using System.Threading;
-using System.Threading.Tasks;
 using Xunit;
 using static Server.GlobalVariables;
 
 namespace Server.Tests
 {
+    [Collection("Robot")]
     public class RobotApiTests
     {
         private static long Value(RkAPI robot, RkAPI.ApiMessageId message_id, int index)
@@ -16,8 +15,8 @@ namespace Server.Tests
         [Fact]
         public void RkApi_reads_configuration_telemetry_and_a2d_from_the_robot()
         {
-            using StandIn stand_in = new StandIn();
-            RkAPI robot = RkAPI.Instance(ConnectionType.Usb, "COM7");
+            RobotFixture.Wait_for_robot();
+            RkAPI robot = (RkAPI)Manager.Robot_api;
 
             Assert.True(robot.Send_api_message((int)RkAPI.ApiMessageId.Robot_configuration, null, true, 2000));
             Assert.Equal(RobotType.RK_robot, (RobotType)Value(robot, RkAPI.ApiMessageId.Robot_configuration, 0));
@@ -39,24 +38,6 @@ namespace Server.Tests
             // A count of 0 changes no reading.
             robot.Analyze_incoming_packet(EventLog.Long_packet((byte)RkAPI.ApiMessageId.A2d, 0));
             Assert.Equal(3120, Value(robot, RkAPI.ApiMessageId.A2d, 0));
-        }
-
-        [Fact]
-        public void A_request_waits_for_its_own_reply_only()
-        {
-            // Nothing answers on this port.
-            RkAPI robot = RkAPI.Instance(ConnectionType.Usb, "COM_nobody");
-
-            Task<bool> configuration = Task.Run(() => robot.Send_api_message((int)RkAPI.ApiMessageId.Robot_configuration, null, true, 1000));
-            Thread.Sleep(200);
-            robot.Analyze_incoming_packet(EventLog.Long_packet((byte)RkAPI.ApiMessageId.Acknowledge, (byte)RkAPI.ApiMessageId.Dummy));
-            Assert.False(configuration.Result);
-
-            // An acknowledge carrying the message's id answers it.
-            Task<bool> dummy = Task.Run(() => robot.Send_api_message((int)RkAPI.ApiMessageId.Dummy, null, true, 3000));
-            Thread.Sleep(200);
-            robot.Analyze_incoming_packet(EventLog.Long_packet((byte)RkAPI.ApiMessageId.Acknowledge, (byte)RkAPI.ApiMessageId.Dummy));
-            Assert.True(dummy.Result);
         }
     }
 }

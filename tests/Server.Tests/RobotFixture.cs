@@ -1,0 +1,44 @@
+using System;
+using System.Threading;
+using Xunit;
+using static Server.GlobalVariables;
+
+namespace Server.Tests
+{
+    // The server as its client program runs it: started once, with the robot stand-in on COM7,
+    // for every test that talks to the robot.
+    public sealed class RobotFixture : IDisposable
+    {
+        public StandIn Stand_in;
+        // What the server published from its start on.
+        public readonly EventLog Start_events = new EventLog();
+
+        public RobotFixture()
+        {
+            Stand_in = new StandIn();
+            Environment.SetEnvironmentVariable("WMI_STANDIN_DEVICES", "Win32_PnPEntity:Caption=STMicroelectronics Virtual COM Port (COM7)");
+            Manager.Start();
+            Manager.Client_up(ClientType.Robotools, "Server tests", "1.0", 1);
+            Wait_for_robot();
+        }
+
+        public static void Wait_for_robot()
+        {
+            StandIn.Wait_for(() => Manager.Robot_info.Is_connected && Received_all_robot_settings, "the robot and its settings", 20000);
+        }
+
+        public void Dispose()
+        {
+            // The server pauses after its round, as before the client was up.
+            Manager.Client_up_pause_event.Reset();
+            Thread.Sleep(1000);
+            Stand_in.Dispose();
+            Start_events.Dispose();
+        }
+    }
+
+    [CollectionDefinition("Robot")]
+    public class RobotCollection : ICollectionFixture<RobotFixture>
+    {
+    }
+}
