@@ -1,7 +1,9 @@
+using static Server.GlobalVariables;
+
 namespace Server
 {
-    // The test rig: its own port, message ids and parameter kinds.
-    public class AteAPI
+    // The test rig, on a port of its own: it acknowledges each command with the command's id.
+    public class AteAPI : DeviceTypeAPI
     {
         public enum AteMessageId
         {
@@ -33,6 +35,18 @@ namespace Server
 
         public enum MotorDirection
         {
+        }
+
+        public AteAPI(ConnectionType connection_type)
+        {
+            Connection_type = connection_type;
+            Device_type = DeviceType.Ate;
+            Communication_device = new ComPort(Manager.Incoming_byte_auto_reset_event) { Owner = this };
+        }
+
+        public override void Analyze_incoming_packet(byte[] incoming_packet)
+        {
+            Response_received(incoming_packet[COM_LONG_PACKET_INDEX_START_DATA]);
         }
     }
 }

@@ -48,6 +48,11 @@ namespace Server
             {
                 if (Packets_sender_thread == null)
                 {
+                    // Replies come in through thread-pool callbacks while the senders wait for them
+                    // on pool threads; with a pool as small as the machine's cores, the callbacks
+                    // would queue behind those waits until they time out.
+                    ThreadPool.GetMinThreads(out int worker_threads, out int completion_port_threads);
+                    ThreadPool.SetMinThreads(Math.Max(worker_threads, 32), completion_port_threads);
                     Packets_sender_thread = new Thread(Packets_sender) { IsBackground = true, Name = "Packets sender" };
                     Packets_sender_thread.Start();
                 }

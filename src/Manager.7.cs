@@ -26,7 +26,7 @@ namespace Server
             Selected_language = (LanguagesType)Settings.Default.Selected_language;
 
             // 0: the robot's slot, until a robot is found; 1: the test rig.
-            Devices = new List<DeviceTypeAPI> { new DeviceTypeAPI() { Connection_type = ConnectionType.Usb, Device_type = DeviceType.Robot } };
+            Devices = new List<DeviceTypeAPI> { new DeviceTypeAPI() { Connection_type = ConnectionType.Usb, Device_type = DeviceType.Robot }, new AteAPI(ConnectionType.Usb) };
             Usb_communication = new Usb(Incoming_byte_auto_reset_event);
             Ble_communication = new BLE(Incoming_byte_auto_reset_event) { Port_name = BLE.BLE_FIXED_COMPORT };
 

@@ -219,16 +219,57 @@ namespace Server
         }
 
         // The BIT's state, its user message and error bitmap, then its input and output values.
+        // While the BIT runs its result is asked for again every 5 s; the operator's step goes to
+        // a waiting test, and the result to the test or, outside one, to the BIT results.
         public override void Analyze_incoming_bit_message(byte[] incoming_packet, int message_size, int packet_type, int message_id, int indication_byte_1, int indication_byte_2)
         {
             Last_bit_id = incoming_packet[BIT_OUTGOING_BIT_ID_INDEX];
             Last_bit_state = incoming_packet[BIT_OUTGOING_BIT_STATE_INDEX];
             Last_bit_user_message = GlobalFunctions.Convert_byte_array_to_ushort_value(incoming_packet, BIT_OUTGOING_USER_MESSAGE_ID_INDEX);
 
-            int values_count = incoming_packet[BIT_OUTGOING_INPUT_PARAM_COUNT_INDEX] + incoming_packet[BIT_OUTGOING_OUTPUT_PARAM_COUNT_INDEX];
+            int inputs_count = incoming_packet[BIT_OUTGOING_INPUT_PARAM_COUNT_INDEX];
+            int values_count = inputs_count + incoming_packet[BIT_OUTGOING_OUTPUT_PARAM_COUNT_INDEX];
             for (int value = 0; value < values_count; value++)
             {
                 Response_info[message_id].api_parameters[value].parameter = BitConverter.ToInt16(incoming_packet, BIT_OUTGOING_PARAM_START_INDEX + (value * 2));
+            }
+
+            BIT bit = BIT_table.Find(bit_row => bit_row.Bit_id == Last_bit_id && bit_row.Robot_type == Robot_type) ?? new BIT() { Bit_id = Last_bit_id, Robot_type = Robot_type };
+            switch (Last_bit_state)
+            {
+                case BIT_STATE_IN_PROGRESS:
+                    if (!Bit_result_recived_timer.Enabled)
+                    {
+                        Bit_result_recive_counter = BIT_RESULT_REQEST_COUNT;
+                        Bit_result_recived_timer.Enabled = true;
+                    }
+                    break;
+                case BIT_STATE_WAIT_FOR_USER:
+                    Bit_result_recived_timer.Enabled = false;
+                    if (Manager.Wait_for_bit_result)
+                    {
+                        Testing.Run_bit_internal_command(bit.User_messages.Find(user_message => user_message.Message_id == Last_bit_user_message) ?? new BITUserMessage(Last_bit_user_message, string.Empty, string.Empty, DialogsUserButton.Ok, DialogsUserButton.None));
+                    }
+                    break;
+                case BIT_STATE_SUCCESS:
+                case BIT_STATE_FAILURE:
+                    Bit_result_recived_timer.Enabled = false;
+                    for (int output = 0; output < values_count - inputs_count; output++)
+                    {
+                        int output_value = (int)Response_info[message_id].api_parameters[inputs_count + output].parameter;
+                        if (output < bit.Output_parameters.Count)
+                            bit.Output_parameters[output].Value = output_value;
+                        else
+                            bit.Output_parameters.Add(new NameValue(output.ToString(), output_value));
+                    }
+                    bit.Bit_error = (int)BitConverter.ToUInt32(incoming_packet, BIT_OUTGOING_ERROR_BITMAP_INDEX);
+                    bit.Test_pass = Last_bit_state == BIT_STATE_SUCCESS;
+
+                    if (Manager.Wait_for_bit_result)
+                        Testing.Diagnostic_bit_result_handler(bit);
+                    else
+                        Testing.Bit_result_handler(bit);
+                    break;
             }
         }
 

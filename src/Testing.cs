@@ -500,11 +500,11 @@ namespace Server
                                     break;
                                 case GlobalVariables.CommandFunctions.Save_configuration_parameter:
                                     // Reads an EEPROM value that the robot already holds and keeps
-                                    // it for later steps; Get_response is not set, so this step is
-                                    // retried up to its retry count.
+                                    // it for later steps; the value kept is the step's response.
                                     Int64 eeprom_param_value;
                                     eeprom_param_value = Get_configuration_param_value(command);
                                     Configuration_parameters.Add(command.Parameters, eeprom_param_value);
+                                    Get_response = true;
                                     break;
                                 case GlobalVariables.CommandFunctions.Production_procedures:
                                     // A new procedure object is created for every step;
@@ -1269,9 +1269,9 @@ namespace Server
 
                         foreach (var item in (System.Collections.IEnumerable)param.Result_values)
                             strResult += item.ToString() + Environment.NewLine;
-                        // Removes the final newline; the 2 assumes Windows "\r\n".
+                        // Removes the final newline.
                         if (strResult.EndsWith(Environment.NewLine))
-                            strResult = strResult.Remove(strResult.Length - 2);
+                            strResult = strResult.Remove(strResult.Length - Environment.NewLine.Length);
                         param.Result_values = strResult;
                         test_tree = new GlobalVariables.TestTreeType(command.Test_id, param.Command_id, param.Result_index, command.Command_state, test_name, command.Command_name, param.Result_name, param.Result_values.ToString(), param.Min_expected_value.ToString(), param.Max_expected_value.ToString());
                         test_tree.Response_time = param.Response_time;
@@ -1345,6 +1345,7 @@ namespace Server
         public static void Production_procedure_end(GlobalVariables.ProductionProcedures production_procedures)
         {
             Production_procedures = production_procedures;
+            Manager.Wait_for_production_procedure_result = false;
         }
 
         public async static System.Threading.Tasks.Task Waiting_for_production_procedure_result(int? time_out = null)
