@@ -6,11 +6,6 @@ namespace Server
 {
     public static partial class Manager
     {
-        static bool Check_sql_connection(string dns_path, string user_name, string password, string port)
-        {
-            throw new NotImplementedException("SQL: DatabaseAPI and SqlAPI, loading the tables, saving results and tests, the local copy");
-        }
-
         static void Get_selected_language(LanguagesType language)
         {
             throw new NotImplementedException("The other background states and the language choice");

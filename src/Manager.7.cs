@@ -24,6 +24,7 @@ namespace Server
         public static void Start()
         {
             Selected_language = (LanguagesType)Settings.Default.Selected_language;
+            Init_sql_tables();
 
             // 0: the robot's slot, until a robot is found; 1: the test rig.
             Devices = new List<DeviceTypeAPI> { new DeviceTypeAPI() { Connection_type = ConnectionType.Usb, Device_type = DeviceType.Robot }, new AteAPI(ConnectionType.Usb) };
@@ -61,10 +62,12 @@ namespace Server
                 {
                     try
                     {
+                        bool first_round = true;
                         while (Backgrownd_thread_state_is_vaild(state))
                         {
                             Background_thread_state = state;
-                            Background_thread_state_work(state);
+                            Background_thread_state_work(state, first_round);
+                            first_round = false;
                             if (state == BackgroundThreadState.Finish)
                             {
                                 break;
@@ -80,7 +83,7 @@ namespace Server
             }
         }
 
-        private static void Background_thread_state_work(BackgroundThreadState state)
+        private static void Background_thread_state_work(BackgroundThreadState state, bool first_round)
         {
             switch (state)
             {
@@ -93,10 +96,17 @@ namespace Server
                 case BackgroundThreadState.Finish:
                     break;
                 case BackgroundThreadState.Renew_network_connection:
+                    Renew_network_connection();
+                    break;
                 case BackgroundThreadState.Insert_new_traslations:
+                    Insert_new_traslations();
+                    break;
                 case BackgroundThreadState.Update_remote_sql_data:
+                    Upload_Local_Tables_To_Remote_DB();
+                    break;
                 case BackgroundThreadState.Update_loacl_db:
-                    throw new NotImplementedException("SQL: DatabaseAPI and SqlAPI, loading the tables, saving results and tests, the local copy");
+                    Update_loacl_db(first_round);
+                    break;
                 default:
                     throw new NotImplementedException("The other background states and the language choice");
             }

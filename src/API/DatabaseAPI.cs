@@ -20,7 +20,7 @@ namespace Server.API
         public abstract DateTime Get_last_updated_date_time(string item_name, DataBaseItemType item_type);
         public abstract DateTime Get_last_updated_structure_date_time(string table_name);
         public abstract void Delete_table(string item_name, DataBaseItemType item_type);
-        public abstract void Create_table(DatabaseAPI source, string item_name, DataBaseItemType item_type, bool structure_only);
+        public abstract void Create_table(DatabaseAPI source, string item_name, DataBaseItemType item_type, bool keep_identity);
         public abstract void Backup_sql_table_to_local_db(DataTable table, string table_name, bool delete_old_records);
         public abstract DataTable Get_table(string table_name, List<string> sort_columns);
         public abstract int Get_current_identity(string table_name);
