@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Server.Events;
@@ -24,7 +25,9 @@ namespace Server
         public static void Start()
         {
             Selected_language = (LanguagesType)Settings.Default.Selected_language;
+            Get_selected_language(Selected_language);
             Init_sql_tables();
+            Stm_files_exist = Directory.Exists(SOFTWARE_PROGRAMER_FOLDER);
 
             // 0: the robot's slot, until a robot is found; 1: the test rig.
             Devices = new List<DeviceTypeAPI> { new DeviceTypeAPI() { Connection_type = ConnectionType.Usb, Device_type = DeviceType.Robot }, new AteAPI(ConnectionType.Usb) };
@@ -107,8 +110,27 @@ namespace Server
                 case BackgroundThreadState.Update_loacl_db:
                     Update_loacl_db(first_round);
                     break;
-                default:
-                    throw new NotImplementedException("The other background states and the language choice");
+                case BackgroundThreadState.Download_files_from_ftp_server:
+                    Download_files_from_ftp_server();
+                    break;
+                case BackgroundThreadState.Extract_zip_tamlates:
+                    Extract_zip_tamlates();
+                    break;
+                case BackgroundThreadState.Download_stm_files:
+                    Download_stm_files();
+                    break;
+                case BackgroundThreadState.Install_ble_drivers:
+                    Install_ble_drivers();
+                    break;
+                case BackgroundThreadState.Install_dongle_drivers:
+                    Install_dongle_drivers();
+                    break;
+                case BackgroundThreadState.Save_debug_param:
+                    Save_debug_param();
+                    break;
+                case BackgroundThreadState.Build_api_message:
+                    Build_api_message();
+                    break;
             }
         }
 
@@ -255,6 +277,7 @@ namespace Server
         static void Set_client_type(ClientType client_type)
         {
             Client_type = client_type;
+            Init_ftp_servers(client_type);
         }
 
         // The debug view is the developers'.

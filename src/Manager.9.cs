@@ -41,6 +41,7 @@ namespace Server
                 new DbTablesType(SQL_SERVER_PRODUCT_LINE_DATABASE, SQL_SERVER_TABLE_NAME_EDGE_END_REASONS, Insert_robot_edge_end_reasons_table_to_list),
                 new DbTablesType(SQL_SERVER_GENERAL, SQL_SERVER_TABLE_NAME_MAIL_CONFIGURATION, Get_mail_configurations),
                 new DbTablesType(SQL_SERVER_ROBOTOOLS, SQL_SERVER_TABLE_NAME_ROBOTOOLS_TRANSLATE_USERS, Get_robotools_translate_users),
+                new DbTablesType(SQL_SERVER_ROBOTOOLS, SQL_SERVER_TABLE_NAME_TRANSLATIONS, Insert_translations_table_to_list),
             };
             Db_user_defined_tables_to_backup = new[] { "TVP_Test", "TVP_TestDevice", "TVP_TestCommand", "TVP_TestCommandParams", "TVP_ClientTestResult", "TVP_ClientTestResultDetails" }
                 .Select(type_name => new DbTablesType(SQL_SERVER_TESTING, type_name, null)).ToList();
@@ -73,8 +74,8 @@ namespace Server
         /// <summary>
         /// The first server that answers becomes Database_api and the tables are read from it;
         /// with none, the tables are read from the local copy while IsWorkingWithSQLExpress holds,
-        /// and the renewal is tried again at most three times. The local results waiting for upload
-        /// are collected last.
+        /// and the renewal is tried again at most three times. Then the file server is looked for,
+        /// and the local results waiting for upload are collected last.
         /// </summary>
         private static void Renew_network_connection()
         {
@@ -105,6 +106,7 @@ namespace Server
                 Sql_server_get_user_defined_tables(source);
                 Sql_server_get_stored_procedures(source);
             }
+            Ftp_renew_connection();
             Publish(new ServerPropertiesEvent(Test_list, Software_version_table, server?.Message, Remote_sql_server_connection, Work_offline));
 
             if (IsWorkingWithSQLExpress)

@@ -21,6 +21,7 @@ namespace Server.Tests
             // The SQL server the background thread looks for is on this machine, and not there.
             Manager.Sql_server_dns_list = new System.Collections.Generic.List<SqlParamType> { new SqlParamType("127.0.0.1", "No server", "user", "password", ",1", SQL_SERVER_GENERAL) };
             Manager.Client_up(ClientType.Robotools, "Server tests", "1.0", 1);
+            Manager.Ftp_server_dns_list.Clear();
             Wait_for_robot();
         }
 
