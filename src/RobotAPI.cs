@@ -27,6 +27,27 @@ namespace Server
             Set_Connection_Type(connection_type, com_port);
         }
 
+        // The one instance a family shares, as RkAPI.Instance keeps it: made once, and given the
+        // connection again on each later call.
+        protected static T Shared_instance<T>(ref T instance, ConnectionType connection_type, string com_port, Func<T> create) where T : RobotAPI
+        {
+            if (instance == null)
+            {
+                lock (lockObj)
+                {
+                    if (instance == null)
+                    {
+                        instance = create();
+                    }
+                }
+            }
+            else
+            {
+                instance.Set_Connection_Type(connection_type, com_port);
+            }
+            return instance;
+        }
+
         public virtual string[] Operation_events_log_table_columns
         {
             get { return new string[0]; }
