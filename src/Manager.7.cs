@@ -181,7 +181,7 @@ namespace Server
         // Asks the robot for its configuration; RobotType.None when no answer comes in time.
         static RobotType Robot_get_type(bool check_connection, int wait_time)
         {
-            int configuration_id = Get_api_message_id(ApiMessageIdNames.ROBOT_CONFIGURATION, DeviceType.Robot);
+            int configuration_id = Robot_message_id(ApiMessageIdNames.ROBOT_CONFIGURATION);
             if (Robot_api == null || !Robot_api.Send_api_message(configuration_id, null, true, wait_time))
             {
                 return RobotType.None;
@@ -202,7 +202,7 @@ namespace Server
         // Reads the EEPROM strings first_string_id on and keeps the robot's serial numbers.
         static bool Get_robot_eeprom_strings(int first_string_id, int strings_count, int wait_time)
         {
-            int string_get_id = Get_api_message_id(ApiMessageIdNames.EEPROM_STRING_GET, DeviceType.Robot);
+            int string_get_id = Robot_message_id(ApiMessageIdNames.EEPROM_STRING_GET);
             for (int string_id = first_string_id; string_id < first_string_id + strings_count; string_id++)
             {
                 if (!Robot_api.Send_api_message(string_get_id, new List<byte> { (byte)string_id }, true, wait_time))
@@ -219,6 +219,18 @@ namespace Server
             return true;
         }
 
+        // A timer made once with its handler; each call sets its interval and turns it on or off.
+        private static void Set_timer(ref System.Timers.Timer timer, System.Timers.ElapsedEventHandler handler, double interval, bool enable)
+        {
+            if (timer == null)
+            {
+                timer = new System.Timers.Timer();
+                timer.Elapsed += handler;
+            }
+            timer.Interval = interval;
+            timer.Enabled = enable;
+        }
+
         // Every interval ms (2000 for -1) the robot is asked for its configuration; when it does
         // not answer, Robot_lost_connection.
         static void Robot_check_connection(bool enable, int interval)
@@ -226,11 +238,7 @@ namespace Server
             Robot_connection_enable = enable;
             Robot_Check_connection_time = (interval < 0) ? 2000 : interval;
 
-            Robot_check_connection_timer ??= new System.Timers.Timer();
-            Robot_check_connection_timer.Elapsed -= Robot_check_connection_elapsed;
-            Robot_check_connection_timer.Elapsed += Robot_check_connection_elapsed;
-            Robot_check_connection_timer.Interval = Robot_Check_connection_time;
-            Robot_check_connection_timer.Enabled = enable;
+            Set_timer(ref Robot_check_connection_timer, Robot_check_connection_elapsed, Robot_Check_connection_time, enable);
         }
 
         private static void Robot_check_connection_elapsed(object sender, System.Timers.ElapsedEventArgs e)
@@ -259,11 +267,7 @@ namespace Server
         // A Dummy every interval ms (the keep-alive time for 0) keeps the connected robot awake.
         static void Robot_enable_periodic_communication(bool enable, int interval)
         {
-            Robot_periodic_communication_timer ??= new System.Timers.Timer();
-            Robot_periodic_communication_timer.Elapsed -= Robot_periodic_communication_elapsed;
-            Robot_periodic_communication_timer.Elapsed += Robot_periodic_communication_elapsed;
-            Robot_periodic_communication_timer.Interval = (interval > 0) ? interval : COMMUNICATION_CONNECTOR_KEEP_ALIVE_TIME * 1000;
-            Robot_periodic_communication_timer.Enabled = enable;
+            Set_timer(ref Robot_periodic_communication_timer, Robot_periodic_communication_elapsed, (interval > 0) ? interval : COMMUNICATION_CONNECTOR_KEEP_ALIVE_TIME * 1000, enable);
         }
 
         private static void Robot_periodic_communication_elapsed(object sender, System.Timers.ElapsedEventArgs e)
@@ -289,7 +293,7 @@ namespace Server
         // Asks the robot for its user message and shows the text Robot_user_messages has for it.
         static void Check_for_notifications()
         {
-            int user_message_id = Get_api_message_id(ApiMessageIdNames.USER_MESSAGE, DeviceType.Robot);
+            int user_message_id = Robot_message_id(ApiMessageIdNames.USER_MESSAGE);
             if (!Robot_api.Send_api_message(user_message_id, null, true, LONG_TIME_FOR_ROBOT_RESPONSE))
             {
                 return;
@@ -324,7 +328,7 @@ namespace Server
         // Reads every EEPROM parameter; the state is granted again while some did not come back.
         private static void Robot_get_settings()
         {
-            int param_get_id = Get_api_message_id(ApiMessageIdNames.EEPROM_PARAM_GET, DeviceType.Robot);
+            int param_get_id = Robot_message_id(ApiMessageIdNames.EEPROM_PARAM_GET);
             bool all_params_returned = true;
             foreach (APIEepromParameterType parameter in Eeprom_param_values)
             {

@@ -153,7 +153,7 @@ namespace Server
         {
             if (send_request)
             {
-                Robot_api.Send_api_message(Robot_message_id(ApiMessageIdNames.TELEMETRY), null, true, LONG_TIME_FOR_ROBOT_RESPONSE);
+                Telemetry_send(null, false, LONG_TIME_FOR_ROBOT_RESPONSE);
             }
             return Robot_response_value(ApiMessageIdNames.TELEMETRY, telemetry_index);
         }
