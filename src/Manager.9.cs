@@ -42,6 +42,9 @@ namespace Server
                 new DbTablesType(SQL_SERVER_GENERAL, SQL_SERVER_TABLE_NAME_MAIL_CONFIGURATION, Get_mail_configurations),
                 new DbTablesType(SQL_SERVER_ROBOTOOLS, SQL_SERVER_TABLE_NAME_ROBOTOOLS_TRANSLATE_USERS, Get_robotools_translate_users),
                 new DbTablesType(SQL_SERVER_ROBOTOOLS, SQL_SERVER_TABLE_NAME_TRANSLATIONS, Insert_translations_table_to_list),
+                // The local copy takes only the structure of the result tables.
+                new DbTablesType(SQL_SERVER_TESTING, SQL_SERVER_TABLE_NAME_CLIENT_TEST_RESULTS, table => { }, null, false),
+                new DbTablesType(SQL_SERVER_TESTING, SQL_SERVER_TABLE_NAME_CLIENT_TEST_RESULTS_DETAILS, table => { }, null, false),
             };
             Db_user_defined_tables_to_backup = new[] { "TVP_Test", "TVP_TestDevice", "TVP_TestCommand", "TVP_TestCommandParams", "TVP_ClientTestResult", "TVP_ClientTestResultDetails" }
                 .Select(type_name => new DbTablesType(SQL_SERVER_TESTING, type_name, null)).ToList();

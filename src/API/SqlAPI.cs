@@ -38,12 +38,14 @@ namespace Server.API
                 if (attach_database)
                 {
                     builder.AttachDBFilename = Database_path;
+                    // Create_new_database attached the file under this name.
+                    builder.InitialCatalog = System.IO.Path.GetFileNameWithoutExtension(Database_path);
                 }
             }
             else
             {
                 builder.DataSource = Database_path;
-                builder.InitialCatalog = Database_initial_catalog;
+                builder.InitialCatalog = Database_initial_catalog ?? "";
                 builder.UserID = Database_username;
                 builder.Password = Database_password;
             }
@@ -89,6 +91,7 @@ namespace Server.API
 
         public override void Create_new_database(string database_name, string folder)
         {
+            System.IO.Directory.CreateDirectory(folder);
             using SqlConnection connection = new SqlConnection(Connection_string(false));
             connection.Open();
             using SqlCommand command = new SqlCommand("DECLARE @sql nvarchar(max) = N'CREATE DATABASE ' + QUOTENAME(@name) + N' ON (NAME = ' + QUOTENAME(@name) + N', FILENAME = ' + QUOTENAME(@file, '''') + N')'; EXEC (@sql);", connection);

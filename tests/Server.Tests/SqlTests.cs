@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
 using Server.API;
 using Server.Events;
 using Xunit;
@@ -81,23 +85,41 @@ namespace Server.Tests
         }
 
         [Fact]
-        public void Without_a_server_the_identity_is_minus_one_and_the_renewal_counts_its_tries()
+        public void A_listed_server_is_reached_and_one_that_speaks_no_sql_counts_as_a_failed_try()
         {
             using EventLog log = new EventLog();
             bool sql_express = IsWorkingWithSQLExpress;
             IsWorkingWithSQLExpress = false;
-            Manager.Sql_server_dns_list = new List<SqlParamType> { No_server() };
+            // A listener on this machine stands in the listed server: it takes each connection and closes it.
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int reached = 0;
+            Task.Run(() =>
+            {
+                while (true)
+                {
+                    using TcpClient client = listener.AcceptTcpClient();
+                    Interlocked.Increment(ref reached);
+                }
+            });
+            Manager.Sql_server_dns_list = new List<SqlParamType> { new SqlParamType("127.0.0.1", "Listener", "user", "password", "," + ((IPEndPoint)listener.LocalEndpoint).Port, SQL_SERVER_GENERAL) };
             Manager.Remote_sql_server_connection = false;
             Manager.Database_api = new RecordingSqlAPI();
 
             Assert.Equal(-1, Manager.Sql_get_current_identity(SQL_SERVER_TABLE_NAME_CLIENT_TEST_RESULTS));
             Assert.Equal(SQL_SERVER_TESTING, Manager.Database_api.Database_initial_catalog);
+            Assert.True(reached > 0);
 
+            // The failed pool answers at once for a while after a failure; a new one goes out again.
+            Microsoft.Data.SqlClient.SqlConnection.ClearAllPools();
+            reached = 0;
             Manager.Renew_communication_retry = 0;
             Invoke("Renew_network_connection");
+            Assert.True(reached > 0);
             Assert.Equal(1, Manager.Renew_communication_retry);
             Assert.True(Manager.Work_offline);
             Assert.False(log.Of<ServerPropertiesEvent>().Last().Remote_server_connection);
+            listener.Stop();
             IsWorkingWithSQLExpress = sql_express;
         }
 
