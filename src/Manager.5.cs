@@ -71,9 +71,17 @@ namespace Server
                         {
                             string path = folder + file_name;
                             DateTime date_time;
-                            using (FtpWebResponse response = Ftp_request(server, path, WebRequestMethods.Ftp.GetDateTimestamp))
+                            try
                             {
-                                date_time = response.LastModified;
+                                using (FtpWebResponse response = Ftp_request(server, path, WebRequestMethods.Ftp.GetDateTimestamp))
+                                {
+                                    date_time = response.LastModified;
+                                }
+                            }
+                            catch (WebException ex) when ((ex.Response as FtpWebResponse)?.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+                            {
+                                // A folder has no modified time: it is not a file to download.
+                                continue;
                             }
                             string local_path = Path.Combine(Application_local_folder_path, path);
                             if (!File.Exists(local_path) || File.GetLastWriteTime(local_path) < date_time)

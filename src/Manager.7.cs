@@ -26,6 +26,7 @@ namespace Server
         {
             Selected_language = (LanguagesType)Settings.Default.Selected_language;
             Get_selected_language(Selected_language);
+            Ble_dongle_driver_install = Settings.Default.Ble_dongle_driver_install;
             Init_sql_tables();
             Stm_files_exist = Directory.Exists(SOFTWARE_PROGRAMER_FOLDER);
 
@@ -166,7 +167,10 @@ namespace Server
         {
             Devices[0].Connection_type = connection_type;
             // RkAPI's message table is the one the robot families share for the probe.
-            Robot_api ??= RkAPI.Instance(connection_type, port_name);
+            if (Robot_api is not RkAPI)
+            {
+                Robot_api = RkAPI.Instance(connection_type, port_name);
+            }
             Robot_api.Set_Connection_Type(connection_type, port_name);
 
             RobotType robot_type = Robot_get_type(false, LONG_TIME_FOR_ROBOT_RESPONSE);
@@ -249,7 +253,8 @@ namespace Server
             }
             try
             {
-                if (Robot_info.Is_connected && Robot_get_type(true, LONG_TIME_FOR_ROBOT_RESPONSE) == RobotType.None)
+                // A robot that the search is still connecting is not checked yet.
+                if (Robot_info.Is_connected && !Search_robot_enable && Robot_get_type(true, LONG_TIME_FOR_ROBOT_RESPONSE) == RobotType.None)
                 {
                     Robot_lost_connection();
                 }

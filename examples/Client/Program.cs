@@ -19,7 +19,11 @@ PublisherAPI.Server_event += (sender, e) =>
     {
         case ConnectedRobotChangeEvent change:
             Console.WriteLine("Robot " + change.Robot_type + " over " + change.Communication_type);
-            (change.Robot_type == RobotType.None ? robot_lost : robot_connected).Set();
+            // The sample test is an RK robot's; the robot lost is the one it ran on.
+            if (change.Robot_type == RobotType.RK_robot)
+                robot_connected.Set();
+            else if (change.Robot_type == RobotType.None && robot_connected.WaitOne(0))
+                robot_lost.Set();
             break;
         case RobotConfigurationEvent configuration:
             Console.WriteLine("Configuration " + configuration.Robot_configuration + ", software " + Manager.Robot_info.Software_release_id + "." + Manager.Robot_info.Software_test_id + ", model " + Manager.Robot_info.Model_id);
@@ -56,9 +60,9 @@ PublisherAPI.Server_event += (sender, e) =>
 Manager.Start();
 Manager.Client_up(ClientType.Robotools, "Client example", "1.0", 1);
 
-if (!robot_connected.WaitOne(TimeSpan.FromSeconds(30)))
+if (!robot_connected.WaitOne(TimeSpan.FromSeconds(60)))
 {
-    Console.WriteLine("No robot found.");
+    Console.WriteLine("No RK robot found.");
     return 1;
 }
 Console.WriteLine("Robot serial number " + Manager.Robot_info.Robot_serial_number + ", mainboard " + Manager.Robot_info.Mainboard_serial_number + " (" + Manager.Robot_info.Mainboard_version_name + ")");

@@ -193,7 +193,9 @@ def main():
     parser.add_argument("--rig", default="COM8", help="link name of the test rig")
     parser.add_argument("--names", default="RK_Mower_0042,RK??bad,RK_1,RK_Mower_0042",
                         help="robot names the dongle reports, comma separated")
+    parser.add_argument("--robot-type", type=int, default=4, help="robot type the robot reports (GlobalVariables.RobotType)")
     args = parser.parse_args()
+    Robot.CONFIGURATION = (args.robot_type,) + Robot.CONFIGURATION[1:]
 
     robot = Robot()
     robot_link, dongle, rig = Link(args.robot), Link(args.dongle), Link(args.rig)

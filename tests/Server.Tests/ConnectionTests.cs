@@ -38,7 +38,7 @@ namespace Server.Tests
         }
 
         [Fact]
-        public void A_silent_robot_is_lost_and_found_again()
+        public void A_silent_robot_is_lost_and_found_again_after_one_of_another_family()
         {
             RobotFixture.Wait_for_robot();
             using EventLog log = new EventLog();
@@ -56,6 +56,10 @@ namespace Server.Tests
             Assert.False(Manager.Robot_info.Is_connected);
             Assert.True(log.Of<EepromParametersResponseEvent>().Single().Get_settings_init);
 
+            // A robot of another family first; the probe still reads the RK robot after it.
+            fixture.Stand_in = new StandIn("--robot-type 1");
+            StandIn.Wait_for(() => log.Of<ConnectedRobotChangeEvent>().Last().Robot_type == RobotType.RS_robot, "the RS robot found", 20000);
+            fixture.Stand_in.Dispose();
             fixture.Stand_in = new StandIn();
             StandIn.Wait_for(() => log.Of<ConnectedRobotChangeEvent>().Last().Robot_type == RobotType.RK_robot, "the robot found again", 20000);
             Assert.True(Manager.Robot_info.Is_connected);

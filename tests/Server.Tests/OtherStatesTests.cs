@@ -63,6 +63,8 @@ namespace Server.Tests
                 Directory.CreateDirectory(Path.Combine(served, "Files", folder));
             }
             File.WriteAllText(Path.Combine(served, "Files", FTP_TESTS_IMAGES_FOLDER_NAME, "lift.png"), "image");
+            // A folder among the files is no file to download.
+            Directory.CreateDirectory(Path.Combine(served, "Files", FTP_TESTS_IMAGES_FOLDER_NAME, "Old"));
             File.WriteAllText(Path.Combine(served, "Files", FTP_BUTTONS_ICON_FOLDER_NAME, "ok.png"), "icon");
             // Already here and newer than the server's.
             Directory.CreateDirectory(Path.Combine(application_folder, FTP_BUTTONS_ICON_FOLDER_NAME));
