@@ -35,6 +35,7 @@ namespace Server.Tests
             EepromParametersResponseEvent settings = fixture.Start_events.Of<EepromParametersResponseEvent>().First(e => e.All_params_returned == true);
             Assert.Equal(new long[] { 40, 1, 1, 0 }, settings.Eeprom_param_values.Select(parameter => parameter.Parameter_value));
             Assert.Equal("COM7", Settings.Default.Last_used_com_ports[0]);
+            Assert.True(Manager.Ble_dongle_driver_install);
         }
 
         [Fact]

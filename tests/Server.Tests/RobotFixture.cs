@@ -17,6 +17,8 @@ namespace Server.Tests
         {
             Stand_in = new StandIn();
             Environment.SetEnvironmentVariable("WMI_STANDIN_DEVICES", "Win32_PnPEntity:Caption=STMicroelectronics Virtual COM Port (COM7)");
+            // The dongle driver as an earlier run saved it installed.
+            Server.Properties.Settings.Default.Ble_dongle_driver_install = true;
             Manager.Start();
             // The SQL server the background thread looks for is on this machine, and not there.
             Manager.Sql_server_dns_list = new System.Collections.Generic.List<SqlParamType> { new SqlParamType("127.0.0.1", "No server", "user", "password", ",1", SQL_SERVER_GENERAL) };
