@@ -213,6 +213,7 @@ namespace Server
             }
         }
 
+        // The value at RkAPI's own offset of the long packet, not the short packet's of the base.
         public override void Analyze_incoming_eeprom_param_message(byte[] incoming_packet, int message_size, int packet_type, int message_id, int indication_byte_1, int indication_byte_2)
         {
             Store_eeprom_param(incoming_packet, message_id, API_MSG_TYPE_EEPROM_PARAM_GET_INDEX_PARAM_VALUE);
