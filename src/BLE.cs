@@ -37,10 +37,8 @@ namespace Server
                 // Outside a scan, bytes go to the base handler as normal robot traffic.
                 if (Search_enable)
                 {
-                    // The list is rebuilt on every serial event, so it holds only the names from
-                    // the latest chunk read, not everything seen since the scan began.
-                    Robot_ble_list = new List<string>();
-
+                    // The names gather over every serial event of the scan; Scan empties the list
+                    // when it starts.
                     SerialPort sp = sender as SerialPort;
                     string indata = sp.ReadExisting();
 
@@ -50,7 +48,7 @@ namespace Server
                         try
                         {
                             // Names containing "??" or of five characters or fewer are dropped, as
-                            // are repeats within the chunk.
+                            // are repeats.
                             if ((s != null) && !Robot_ble_list.Contains(s) && !s.Contains("??") && s.Count() > 5)
                             {
                                 Robot_ble_list.Add(s);
@@ -77,6 +75,7 @@ namespace Server
         {
             try
             {
+                Robot_ble_list = new List<string>();
                 Search_enable = true;
 
                 // The sixth byte is left zero, so the command goes out as "$SCAN" followed by a

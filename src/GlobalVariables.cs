@@ -3846,7 +3846,7 @@ namespace Server
             }
             public System.Threading.AutoResetEvent m_outgoing_communication_auto_reset_event = new System.Threading.AutoResetEvent(false);
             /// <summary>
-            /// Guards m_items in every method except Count and Item_is_timeout.
+            /// Guards m_items in every method except Count.
             /// </summary>
             private System.Threading.Mutex mutex = new System.Threading.Mutex();
 
@@ -3867,16 +3867,17 @@ namespace Server
                 }
 
 
-                // The duplicate check takes the mutex and releases it before the add takes it
-                // again. Two threads can each see no match and both add the same bytes.
+                // The mutex is held from the duplicate check to the add (Packet_exist takes it
+                // again on the same thread), so two threads cannot both add the same bytes.
+                mutex.WaitOne();
                 if (Packet_exist(new_value))
                 {
+                    mutex.ReleaseMutex();
                     return;
                 }
 
                 OutgoingPacketsQueueItem item = new OutgoingPacketsQueueItem(new_value, ref communication, new_priority, new_end_time);
 
-                mutex.WaitOne();
                 m_items.Add(item);
                 // Signals the sender thread while the lock is still held. AutoResetEvent wakes one
                 // waiter per Set, so several quick enqueues can merge into one wake-up.
@@ -3981,12 +3982,12 @@ namespace Server
             }
 
             /// <summary>
-            /// Reads m_items without the mutex. An item whose End_time was left at MinValue (no
-            /// timeout) is reported as timed out.
+            /// An item whose End_time was left at MinValue (no timeout) is reported as timed out.
             /// </summary>
             public bool Item_is_timeout(int index)
             {
                 bool is_timeout = false;
+                mutex.WaitOne();
                 if (Count > index && index >= 0)
                 {
                     OutgoingPacketsQueueItem item = m_items[index];
@@ -3995,6 +3996,7 @@ namespace Server
                         is_timeout = true;
                     }
                 }
+                mutex.ReleaseMutex();
                 return is_timeout;
             }
 

@@ -17,8 +17,8 @@ namespace Server
         private static volatile RkAPI instance;
 
         /// <summary>
-        /// Static, so every RkAPI shares one timer. Each Init_parameters call replaces the
-        /// reference with a new timer.
+        /// Static, so every RkAPI shares one timer. Each Init_parameters call disposes it and
+        /// replaces the reference with a new timer.
         /// </summary>
         private static System.Timers.Timer Bit_result_recived_timer;
 
@@ -332,10 +332,14 @@ namespace Server
             else
             {
                 // Init_parameters runs before the connection type is set again, so the tables are
-                // rebuilt before the connection changes.
-                instance.Init_parameters();
+                // rebuilt before the connection changes; under the lock, so two callers do not
+                // rebuild them at once.
+                lock (lockObj)
+                {
+                    instance.Init_parameters();
 
-                instance.Set_Connection_Type(connection_type, com_port); // set the required type again on object re-creation
+                    instance.Set_Connection_Type(connection_type, com_port); // set the required type again on object re-creation
+                }
             }
 
             return instance;
@@ -377,7 +381,8 @@ namespace Server
             GlobalVariables.User_settings_dictionary = new List<GlobalVariables.UserSettingType>();
 
             // The Elapsed handler runs on a thread-pool thread, not the UI thread, unless a
-            // SynchronizingObject is set.
+            // SynchronizingObject is set. The timer of an earlier call is let go first.
+            Bit_result_recived_timer?.Dispose();
             Bit_result_recived_timer = new System.Timers.Timer(5000);//5 sec
             Bit_result_recived_timer.Elapsed += new ElapsedEventHandler(Robot_get_bit_results);
             // The timer is created stopped. Something else must enable it to start polling for BIT

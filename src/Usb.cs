@@ -29,10 +29,14 @@ namespace Server
             List<string> list = new List<string>();
             // The GUID selects Windows' Ports device class, so only serial and parallel port
             // devices are listed.
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\cimv2", "SELECT * FROM Win32_PnPEntity WHERE ClassGuid=\"{4d36e978-e325-11ce-bfc1-08002be10318}\"");
+            using ManagementObjectSearcher searcher = new ManagementObjectSearcher("root\\cimv2", "SELECT * FROM Win32_PnPEntity WHERE ClassGuid=\"{4d36e978-e325-11ce-bfc1-08002be10318}\"");
+            using ManagementObjectCollection devices = searcher.Get();
 
-            foreach (ManagementObject queryObj in searcher.Get())
+            foreach (ManagementObject queryObj in devices)
             {
+                // Each object is let go at the end of its pass, as are the collection and the
+                // searcher at the end of the method.
+                using ManagementObject device = queryObj;
                 // Only devices whose caption names STMicro are kept; other serial ports in this
                 // class are ignored.
                 if (queryObj["Caption"].ToString().Contains("STMicro"))

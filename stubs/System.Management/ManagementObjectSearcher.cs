@@ -1,6 +1,6 @@
 // Stand-in for the Windows management service (WMI), which these machines do not have. It holds
-// only what the library calls: a searcher built from a query, Get(), the collection and the
-// object's string indexer. Its device table comes from the environment variable
+// only what the library calls: a searcher built from a query, Get(), the collection, the
+// object's string indexer and Dispose, which has nothing to let go here. Its device table comes from the environment variable
 // WMI_STANDIN_DEVICES: entries split by ';', each CLASS:PROPERTY=VALUE, e.g.
 // "Win32_PnPEntity:Caption=STMicroelectronics Virtual COM Port (COM7)". A query returns one object
 // per entry of the class named after its FROM.
@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string query;
 
@@ -40,9 +40,13 @@ namespace System.Management
             }
             return new ManagementObjectCollection(objects);
         }
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObjectCollection : IEnumerable<ManagementObject>
+    public class ManagementObjectCollection : IEnumerable<ManagementObject>, IDisposable
     {
         private readonly List<ManagementObject> objects;
 
@@ -56,9 +60,13 @@ namespace System.Management
         public IEnumerator<ManagementObject> GetEnumerator() => objects.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => objects.GetEnumerator();
+
+        public void Dispose()
+        {
+        }
     }
 
-    public class ManagementObject
+    public class ManagementObject : IDisposable
     {
         private readonly Dictionary<string, object> properties = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
@@ -69,5 +77,9 @@ namespace System.Management
 
         // As in the real service, a property the object does not have reads as null.
         public object this[string property] => properties.TryGetValue(property, out object value) ? value : null;
+
+        public void Dispose()
+        {
+        }
     }
 }

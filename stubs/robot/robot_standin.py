@@ -191,7 +191,7 @@ def main():
     parser.add_argument("--robot", default="COM7", help="link name of the robot's USB port")
     parser.add_argument("--dongle", default="COM101", help="link name of the BLE dongle")
     parser.add_argument("--rig", default="COM8", help="link name of the test rig")
-    parser.add_argument("--names", default="RK_Mower_0042,RK??bad,RK_1,RK_Mower_0042",
+    parser.add_argument("--names", default="RK_Mower_0042,RK??bad,RK_1,RK_Mower_0042,RK_Mower_0077",
                         help="robot names the dongle reports, comma separated")
     parser.add_argument("--robot-type", type=int, default=4, help="robot type the robot reports (GlobalVariables.RobotType)")
     args = parser.parse_args()
@@ -214,18 +214,21 @@ def main():
                 time.sleep(0.1)
                 continue
             if link is dongle and not dongle_connected or link is dongle and data.startswith(b"$"):
-                text = data.rstrip(b"\0").decode("ascii", "replace")
-                log(link.name, "dongle <-", text)
-                if text.startswith("$SCAN"):
-                    dongle.write(args.names.encode("ascii"))
-                elif text.startswith("$CONNECT "):
-                    dongle_connected = True
-                    log(link.name, "dongle connected to", text[len("$CONNECT "):])
-                elif text.startswith("$DISCONNECT"):
-                    dongle_connected = False
-                elif text.startswith("$TERMINATE"):
-                    dongle_connected = False
-                    log(link.name, "dongle terminated")
+                # Commands that come in one read are taken one by one; a zero byte ends one too.
+                for text in filter(None, data.decode("ascii", "replace").replace("$", "\0$").split("\0")):
+                    log(link.name, "dongle <-", text)
+                    if text.startswith("$SCAN"):
+                        # A dongle reports each robot as it sees it.
+                        for delay, name in enumerate(args.names.split(",")):
+                            threading.Timer(0.2 * delay, dongle.write, ((name + ",").encode("ascii"),)).start()
+                    elif text.startswith("$CONNECT "):
+                        dongle_connected = True
+                        log(link.name, "dongle connected to", text[len("$CONNECT "):])
+                    elif text.startswith("$DISCONNECT"):
+                        dongle_connected = False
+                    elif text.startswith("$TERMINATE"):
+                        dongle_connected = False
+                        log(link.name, "dongle terminated")
                 continue
             for p in link.take_packets(data):
                 if link is rig:

@@ -51,8 +51,8 @@ namespace Server.Tests
             Recorder robot = new Recorder();
             BLE ble = new BLE(new AutoResetEvent(false)) { Port_name = BLE.BLE_FIXED_COMPORT, Owner = robot };
 
-            // "RK??bad" and "RK_1" are dropped, the repeat too.
-            Assert.Equal(new[] { "RK_Mower_0042" }, ble.Scan());
+            // The names come one at a time; "RK??bad" and "RK_1" are dropped, the repeat too.
+            Assert.Equal(new[] { "RK_Mower_0042", "RK_Mower_0077" }, ble.Scan());
 
             ble.Connect("RK_Mower_0042");
             ble.Write(EventLog.Long_packet(15), 0, 9);

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Threading;
 using Xunit;
 using static Server.GlobalVariables;
 
@@ -7,6 +9,13 @@ namespace Server.Tests
     [Collection("Robot")]
     public class RobotApiTests
     {
+        private readonly RobotFixture fixture;
+
+        public RobotApiTests(RobotFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
         private static long Value(RkAPI robot, RkAPI.ApiMessageId message_id, int index)
         {
             return robot.Response_info[(int)message_id].api_parameters[index].parameter;
@@ -38,6 +47,23 @@ namespace Server.Tests
             // A count of 0 changes no reading.
             robot.Analyze_incoming_packet(EventLog.Long_packet((byte)RkAPI.ApiMessageId.A2d, 0));
             Assert.Equal(3120, Value(robot, RkAPI.ApiMessageId.A2d, 0));
+        }
+
+        [Fact]
+        public void A_running_bit_is_not_polled_after_the_robot_is_connected_again()
+        {
+            RobotFixture.Wait_for_robot();
+            RkAPI robot = (RkAPI)Manager.Robot_api;
+            Func<int> polls = () => fixture.Stand_in.Lines.Count(line => line.Contains("robot <- 3 ind 1 255"));
+            int polls_before = polls();
+
+            // BIT 1 ends 0.3 s after it starts; the robot is connected again while it runs.
+            Assert.True(robot.Send_api_message((int)RkAPI.ApiMessageId.Bit, null, true, 2000, 1, 0));
+            RkAPI.Instance(robot.Connection_type, robot.Communication_device.Port_name);
+
+            // The result is asked for again 5 s after the BIT started, if at all.
+            Thread.Sleep(6000);
+            Assert.Equal(polls_before, polls());
         }
     }
 }
