@@ -417,9 +417,9 @@ namespace Server
             new TranslationRowType("Ignore Drive Stall", "configured_cycle_ignore_drive_stall_label_translate", 90),
             new TranslationRowType("Acceleration Failure", "configured_cycle_acceleration_failure_label_translate", 90),
             new TranslationRowType("Aligning Skill Open Enable", "ds_collision_rule_time_pass_label_translate", 0),
-            new TranslationRowType("Gate", "ds_approach_line_limita_translate", 102),
-            new TranslationRowType("There", "gate_label_translate", 0),
-            new TranslationRowType("And None", "there_label_translate", 0),
+            new TranslationRowType("And None", "ds_approach_line_limita_translate", 102),
+            new TranslationRowType("Gate", "gate_label_translate", 0),
+            new TranslationRowType("There", "there_label_translate", 0),
             new TranslationRowType("Monitor Firmware Version", "monitor_firmware_version_label_translate", 0),
             new TranslationRowType("Monitor Boot Revision", "monitor_boot_revision_label_translate", 0),
             new TranslationRowType("Control Firmware Version", "control_firmware_version_label_translate", 0),
@@ -814,7 +814,7 @@ namespace Server
             new TranslationRowType("Odo Back Point", "odo_back_point_label_translate", 0),
             new TranslationRowType("Unless Bumper Presses", "unless_bumper_presses_label_translate", 0),
             new TranslationRowType("Unless Once Ds Catch", "unless_once_ds_catch_label_translate", 0),
-            new TranslationRowType("Turn Speed Error", "ds_robot_state_label_translate", 0),
+            new TranslationRowType("Turn Speed Error", "turn_speed_error_label_translate", 0),
             new TranslationRowType("Skill Open Going To Zone", "skill_open_going_to_zone_label_translate", 0),
             new TranslationRowType("Success From Persistent", "success_from_persistent_label_translate", 0),
             new TranslationRowType("Drive After Tilt", "drive_after_tilt_label_translate", 0),
@@ -877,7 +877,7 @@ namespace Server
             new TranslationRowType("Rear", "rear_label_translate", 0),
             new TranslationRowType("Head", "head_label_translate", 0),
             new TranslationRowType("Tail", "tail_label_translate", 0),
-            new TranslationRowType("Too High Temperature In Main Mode", "too_high_temperature_in_info_mode_label_translate", 0),
+            new TranslationRowType("Too High Temperature In Main Mode", "too_high_temperature_in_main_mode_label_translate", 0),
             new TranslationRowType("High Temperature In Super Mode", "high_temperature_in_main_mode_label_translate", 0),
             new TranslationRowType("Global Signal Threshold", "global_signal_threshold_label_translate", 0),
             new TranslationRowType("Global ADU Enable On EEPROM", "global_adu_enable_on_eeprom_label_translate", 0),
@@ -1466,7 +1466,7 @@ namespace Server
             new TranslationRowType("Last Escape From stall Try Policy", "last_escape_from_stall_try_policy_label_translate", 0),
             new TranslationRowType("Way Reference Distance", "way_reference_distance_label_translate", 0),
             new TranslationRowType("High Balance History", "high_balance_history_label_translate", 0),
-            new TranslationRowType("Balance Efficiency Significantly Low", ".balance_efficiency_significantly_low_label_translate", 0),
+            new TranslationRowType("Balance Efficiency Significantly Low", "balance_efficiency_significantly_low_label_translate", 0),
             new TranslationRowType("Angle version", "angle_version_label_translate", 0),
             new TranslationRowType("Way angle place", "way_angle_place_label_translate", 0),
             new TranslationRowType("Delta Y From Offset", "delta_y_from_offset_label_translate", 0),
@@ -2318,7 +2318,7 @@ namespace Server
 
         /// <summary>
         /// Values 1–5 match RobotType, so a robot device can be cast between the two enums. Ate and
-        /// later start at 5, the same value as RT_Robot.
+        /// later follow RT_Robot.
         /// </summary>
         public enum AllDevices : int
         {
@@ -2328,10 +2328,10 @@ namespace Server
             RX_robot,
             RK_Robot,
             RT_Robot,
-            Ate = 5,
-            Docking_station = 6,
-            Mulitimeter = 7,
-            Gsm = 8,
+            Ate = 6,
+            Docking_station = 7,
+            Mulitimeter = 8,
+            Gsm = 9,
         }
 
         public enum RobotType : int

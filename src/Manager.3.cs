@@ -280,8 +280,6 @@ namespace Server
         }
         public static void Insert_client_test_type_table_to_list(DataTable data_table)
         {
-            // Any exception here is swallowed without notice, leaving the rows read so far and no
-            // flag change.
             Client_test_type_table = new List<ClientTestType>();
             try
             {
@@ -295,8 +293,11 @@ namespace Server
                     Client_test_type_table.Add(client_test_type_row);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Send_notifications("There is a problem with SQL data.");
+                Network_connection = false;
+                Catch_exception(ex, "Insert_client_test_type_table_to_list", GetCurrentLineNumber(), "Insert client test type table");
             }
         }
         public static void Insert_model_table_to_list(DataTable data_table)
@@ -575,13 +576,15 @@ namespace Server
             if (language == Selected_language) return;
 
             Selected_language = language;
+            // The settings of an earlier version are taken first, so they do not replace the new
+            // choice.
+            Server.Properties.Settings.Default.Upgrade();
             // The enum's hash code equals its underlying integer value, which is what gets
             // persisted.
             Server.Properties.Settings.Default.Selected_language = language.GetHashCode();
             Server.Properties.Settings.Default.Save();
-            Server.Properties.Settings.Default.Upgrade();
-            // The new language is saved and upgraded in the settings before being applied, and
-            // listeners are told only afterwards.
+            // The new language is saved in the settings before being applied, and listeners are
+            // told only afterwards.
             Get_selected_language(language);
 
             Publish(new global::Server.Events.SelectedLanguageChangedEvent(language));

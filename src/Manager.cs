@@ -260,9 +260,6 @@ namespace Server
             //Added on 23-11-2018 to check if store procedure or user defined type has changes
             foreach (LocalDatabaseBackupType stored_proc in Remote_sql_server_stored_procedures_to_backup)
             {
-                // The remote name is used as is here, while the delete below strips "@". A type
-                // whose name contains "@" may therefore be checked under a different name than it
-                // is dropped under.
                 DateTime local_stored_procedure_modified_date = local_api_database.Get_last_updated_date_time(stored_proc.Table_name, GlobalVariables.DataBaseItemType.STORED_PROCEDURE);
                 if (local_stored_procedure_modified_date < stored_proc.Last_modify)
                 {
@@ -273,7 +270,8 @@ namespace Server
 
             foreach (LocalDatabaseBackupType user_defined in Remote_sql_server_user_defined_tables_to_backup)
             {
-                DateTime local_user_defined_modified_date = local_api_database.Get_last_updated_date_time(user_defined.Table_name, GlobalVariables.DataBaseItemType.USER_DEFINED_TYPE);
+                // A type is kept locally with its "@" stripped, the name it is dropped under below.
+                DateTime local_user_defined_modified_date = local_api_database.Get_last_updated_date_time(user_defined.Table_name.Replace("@", ""), GlobalVariables.DataBaseItemType.USER_DEFINED_TYPE);
 
                 if (local_user_defined_modified_date < user_defined.Last_modify)
                 {
@@ -534,26 +532,28 @@ namespace Server
                     {
                         return false;
                     }
-                    var searcher = new ManagementObjectSearcher("Select * from Win32_PnPSignedDriver");
-                    var collection = searcher.Get();
-                    if (!Settings.Default.Ble_dongle_driver_install)
+                    using (var searcher = new ManagementObjectSearcher("Select * from Win32_PnPSignedDriver"))
+                    using (var collection = searcher.Get())
                     {
-                        foreach (var device in collection)
+                        if (!Settings.Default.Ble_dongle_driver_install)
                         {
-                            // If a device named "CSR8510 A10" is already present, the install flag
-                            // is stored and the install state is skipped.
-                            if (device["DeviceName"] != null && device["DeviceName"].ToString() == "CSR8510 A10")
+                            foreach (var device in collection)
                             {
-                                Set_ble_dongle_driver_flag(true);
-                                return false;
+                                // If a device named "CSR8510 A10" is already present, the install flag
+                                // is stored and the install state is skipped.
+                                if (device["DeviceName"] != null && device["DeviceName"].ToString() == "CSR8510 A10")
+                                {
+                                    Set_ble_dongle_driver_flag(true);
+                                    return false;
+                                }
                             }
-                        }
-                        if (Background_thread_state == requsted_state)
-                            Backgrownd_thread_state_max_retry--;
-                        else
-                            Backgrownd_thread_state_max_retry = 10;
+                            if (Background_thread_state == requsted_state)
+                                Backgrownd_thread_state_max_retry--;
+                            else
+                                Backgrownd_thread_state_max_retry = 10;
 
-                        return true;
+                            return true;
+                        }
                     }
                     break;
                 case BackgroundThreadState.Save_debug_param:
@@ -661,6 +661,8 @@ namespace Server
         {
             bool configuration_changed = false;
             bool need_to_update_robot_info = false;
+            // The type before this call: Robot_info.Robot_type takes the new one below.
+            RobotType last_robot_type = Robot_info.Robot_type;
 
             switch (robot_type)
             {
@@ -731,7 +733,7 @@ namespace Server
                 // serial read above differs from the last one, or when the type changed between
                 // two real types. A reconnect of the same board to the same type skips the
                 // refresh. The robot_type == None test can never hold in this branch.
-                if (last_mainboard_serial == null || last_mainboard_serial != Robot_info.Mainboard_serial_number || robot_type == RobotType.None || robot_type != Robot_info.Robot_type && robot_type != RobotType.None && Robot_info.Robot_type != RobotType.None)
+                if (last_mainboard_serial == null || last_mainboard_serial != Robot_info.Mainboard_serial_number || robot_type == RobotType.None || robot_type != last_robot_type && robot_type != RobotType.None && last_robot_type != RobotType.None)
                 {
                     need_to_update_robot_info = true;
                 }
