@@ -65,8 +65,8 @@ namespace Server
         public static string System_failure = "";
         /// <summary>
         /// Values saved by Save_configuration_parameter steps, keyed by the command's Parameters
-        /// text. Test_init recreates it, and Dictionary.Add throws on a second step with the same
-        /// key, which the catch around the step silently swallows.
+        /// text. Test_init recreates it, and a later step with the same key, as in the next loop,
+        /// replaces the value.
         /// </summary>
         private static Dictionary<string, object> Configuration_parameters = new Dictionary<string, object>();
         public static GlobalVariables.ProductionProcedures Production_procedures;
@@ -238,8 +238,8 @@ namespace Server
                     // end this command's retry loop.
                     Get_response = false;
                     // Read now, because Current_command may change before the delay after the
-                    // step.
-                    var command_sleep = Current_test.Current_command.Delay;
+                    // step; a disabled command has none.
+                    var command_sleep = Current_test.Current_command.Command_enable ? Current_test.Current_command.Delay : 0;
                     Response_time_stopwatch.Restart();
                     if (Current_test.Current_command.Command_enable)
                     {
@@ -263,9 +263,8 @@ namespace Server
                         break;
                     }
                     await handle_diagnostic_find_next_command(Current_test.Current_command);
-                    // The delay belongs to the command just run, not to the next one, and is
-                    // skipped when that command was disabled.
-                    if (Current_test.Current_command.Command_enable) await System.Threading.Tasks.Task.Delay(command_sleep);
+                    // The delay belongs to the command just run, not to the next one.
+                    await System.Threading.Tasks.Task.Delay(command_sleep);
 
                 }
                 return Current_test.Test_state;
@@ -468,6 +467,9 @@ namespace Server
                                             // is true at once; the outcome is awaited later in
                                             // Waiting_for_bit_result.
                                             Current_bit_test_id = command.Api_message_type;
+                                            // Each BIT step starts with no errors of its own.
+                                            GlobalVariables.Bit_errors_messages = new List<string>();
+                                            GlobalVariables.Bit_test_errors_bit = new List<int>();
                                             Manager.Wait_for_bit_result = true;
                                             Manager.Bit_send(command.Device_type, command.Sub_api_message_type, command.Api_message_type, input_parameters, false);
                                             await Check_for_internal_command(command);
@@ -503,7 +505,7 @@ namespace Server
                                     // it for later steps; the value kept is the step's response.
                                     Int64 eeprom_param_value;
                                     eeprom_param_value = Get_configuration_param_value(command);
-                                    Configuration_parameters.Add(command.Parameters, eeprom_param_value);
+                                    Configuration_parameters[command.Parameters] = eeprom_param_value;
                                     Get_response = true;
                                     break;
                                 case GlobalVariables.CommandFunctions.Production_procedures:
@@ -605,7 +607,7 @@ namespace Server
             }
             catch (Exception ex)
             {
-                
+                Manager.Catch_exception(ex, "Test_command_performe");
             }
         }
 
@@ -871,7 +873,8 @@ namespace Server
             }
             catch (Exception ex)
             {
-                
+                Response_time_stopwatch.Stop();
+                Manager.Catch_exception(ex, "Get_command_results");
             }
         }
 
@@ -1028,9 +1031,10 @@ namespace Server
                     }
                 }
 
-                // Pass_next_command equal to -1 turns a pass into the end of the test;
-                // Fail_next_command "-1" does the same for a fail.
-                if (command.Test_param_list.Find(res => res.Result_state == GlobalVariables.TestState.Pass) != null)
+                // The command passes when every parameter passed. Pass_next_command equal to -1
+                // turns a pass into the end of the test; Fail_next_command "-1" does the same for
+                // a fail.
+                if (command.Test_param_list.Count > 0 && command.Test_param_list.TrueForAll(res => res.Result_state == GlobalVariables.TestState.Pass))
                 {
                     if (command.Pass_next_command == Testing.TEST_END_SIGN) command.Command_state = GlobalVariables.TestState.Finish_Success;
                     else command.Command_state = GlobalVariables.TestState.Pass;
@@ -1136,7 +1140,7 @@ namespace Server
                             {
                                 await Finish_diagnostic_test(GlobalVariables.TestState.Finish_Fail);
                             }
-                            else await Send_test_message_event(command.Fail_user_message, command.Fail_Image_Path, fail_cancel_button_text, GlobalVariables.DialogsUserButton.Cancel);
+                            else await Send_test_message_event(command.Fail_user_message, command.Fail_Image_Path, GlobalVariables.DialogsUserButton.Ok, fail_cancel_button_text);
                         }
                         break;
                     case GlobalVariables.TestState.Finish_Success:
@@ -1148,7 +1152,12 @@ namespace Server
                         break;
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                // The test ends rather than running the same command again.
+                Manager.Catch_exception(ex, "handle_diagnostic_find_next_command");
+                Current_test.Test_state = GlobalVariables.TestState.Unknown;
+            }
         }
 
         private static async System.Threading.Tasks.Task Finish_diagnostic_test(GlobalVariables.TestState test_state)
@@ -1160,7 +1169,8 @@ namespace Server
                 string end_message = String.Empty;
                 string end_image_path = String.Empty;
                 Current_test.Test_run_time = Test_time.Elapsed;
-                Test_time.Stop();
+                // The watch is the whole run's: a sub-test's end leaves it running for its parent.
+                if (!Is_sub_test) Test_time.Stop();
                 switch (test_state)
                 {
                     case GlobalVariables.TestState.Finish_Fail:
@@ -1215,13 +1225,19 @@ namespace Server
                 }
                 // Shows the end message with only an OK button, which waits for the operator.
                 await Send_test_message_event(end_message, end_image_path, GlobalVariables.DialogsUserButton.Ok, GlobalVariables.DialogsUserButton.None, test_tree);
-                if (test_state == GlobalVariables.TestState.Canceled) Test_canceled = false;
+                // A canceled sub-test leaves the flag raised, so its parent stops too.
+                if (test_state == GlobalVariables.TestState.Canceled && !Is_sub_test) Test_canceled = false;
                 // Setting the final state is what ends the main loop.
                 Current_test.Test_state = test_state;
                 
                 Update_test_tree(Current_test.Current_command);
             }
-            catch (Exception ex) { }
+            catch (Exception ex)
+            {
+                // The test ends rather than running the same command again.
+                Manager.Catch_exception(ex, "Finish_diagnostic_test");
+                Current_test.Test_state = GlobalVariables.TestState.Unknown;
+            }
         }
 
         /// <summary>
@@ -1528,9 +1544,9 @@ namespace Server
                 Bit_test_pass = bit.Bit_error == 0 ? true : false;
             }
 
-            // Overwrites the pass flag set in the branches above with the robot's own Test_pass,
-            // so a timeout only adds its message.
-            Bit_test_pass = bit.Test_pass;
+            // The verdict of the branches above holds, and fails too when the robot's own
+            // Test_pass does.
+            Bit_test_pass = Bit_test_pass && bit.Test_pass;
 
             Manager.Wait_for_bit_result = false;
         }

@@ -33,7 +33,7 @@ namespace Server.Tests
                 .Test(5).Command(1, Api, RkAPI.ApiMessageId.Miscellaneous, 2, "-1", ("APIMessageType", 1)).Result(1, -50, 0)
                     .Command(2, Api, RkAPI.ApiMessageId.A2d, -1, "-1").Result((int)RkAPI.A2dIndex.mow_current, 800, 1000)
                 .Test(6).Command(1, Api, RkAPI.ApiMessageId.Bit, -1, "-1", ("APIMessageType", 1), ("WaitForResult", true), ("CommandParameters", "0:250")).Result(0, null, null)
-                .Test(7).Command(1, Api, RkAPI.ApiMessageId.Bit, -1, "0,2:5,3", ("APIMessageType", 2), ("WaitForResult", true)).Result(0, null, null)
+                .Test(7).Command(1, Api, RkAPI.ApiMessageId.Bit, -1, "0,2:5,3", ("APIMessageType", 2), ("WaitForResult", true), ("FailUserMessage", "The BIT found a fault")).Result(0, null, null)
                     .Command(3, CommandFunctions.User_message, 0, -1, "-1", ("UserMessage", "Check the blade")).Result(0, null, null)
                     .Command(5, CommandFunctions.User_message, 0, -1, "-1", ("UserMessage", "Check the left motor")).Result(0, null, null)
                 .Test(8).Command(1, Api, RkAPI.ApiMessageId.Bit, -1, "-1", ("APIMessageType", 3), ("WaitForResult", true)).Result(0, null, null)
@@ -49,6 +49,11 @@ namespace Server.Tests
                 .Test(15).Command(1, CommandFunctions.User_message, 0, -1, "-1", ("UserMessage", "Stop here?"), ("CancelButtonText", "Cancel"), ("IsCancelButtonStopTest", true)).Result(0, null, null)
                 .Test(16).Command(1, Api, RkAPI.ApiMessageId.Telemetry, 2, "-1").Result((int)RkAPI.TelemetryIndex.battery_voltage, 26000, 30000)
                     .Command(2, Api, RkAPI.ApiMessageId.Telemetry, -1, "-1").Result((int)RkAPI.TelemetryIndex.mainboard_temperature, 30, 40)
+                .Test(17).Command(1, Api, RkAPI.ApiMessageId.Telemetry, -1, "-1").Result((int)RkAPI.TelemetryIndex.battery_voltage, 20000, 30000).Result((int)RkAPI.TelemetryIndex.mainboard_temperature, 40, 50)
+                .Test(18, 2).Command(1, CommandFunctions.Save_configuration_parameter, 0, -1, "-1", ("CommandParameters", "mow_height")).Result(0, null, null)
+                    .Command(1, CommandFunctions.Save_configuration_parameter, 0, -1, "-1", ("CommandParameters", "mow_height"), ("LoopID", 2)).Result(0, null, null)
+                .Test(19).Command(1, CommandFunctions.Sub_test, 0, 2, "-1", ("InternalTestID", 15)).Result(0, null, null)
+                    .Command(2, CommandFunctions.User_message, 0, -1, "-1", ("UserMessage", "After the sub-test")).Result(0, null, null)
                 .Bit(1).Bit(2, "[{\"ID\":0,\"Message\":\"Left motor\"},{\"ID\":2,\"Message\":\"Blade motor\"}]")
                 .Bit(3, user_messages: "[{\"Message_id\":7,\"Message\":\"Lift the robot\",\"Image_path\":\"\",\"OK_button_text\":1,\"Cancel_button_text\":0,\"Show_message\":true}]")
                 .Load();
@@ -107,6 +112,11 @@ namespace Server.Tests
             Assert.Equal(TestState.Fail, Command(2, 1).Test_param_list[0].Result_state);
             // Each end in Auto mode saves the result; without a server the save reports failure.
             Assert.Equal(2, log.Of<StoredProcedureEvent>().Count(e => !e.Success));
+
+            // One result out of its thresholds fails the command, though the other passes.
+            Assert.Equal(TestState.Finish_Fail, Run(17, log));
+            Assert.Equal(TestState.Pass, Command(17, 1).Test_param_list[0].Result_state);
+            Assert.Equal(TestState.Fail, Command(17, 1).Test_param_list[1].Result_state);
         }
 
         [Fact]
@@ -157,6 +167,8 @@ namespace Server.Tests
             Assert.Equal("Blade motor", Command(7, 1).Test_param_list[0].Result_values);
             Assert.Equal(TestState.Finish_Success, Command(7, 3).Command_state);
             Assert.False(Command(7, 5).Command_performed);
+            TestResultEvent fault = log.Of<TestResultEvent>().Single(e => e.User_message == "The BIT found a fault");
+            Assert.Equal((DialogsUserButton.Ok, DialogsUserButton.None), (fault.Ok_button_text, fault.Cancel_button_text));
         }
 
         [Fact]
@@ -196,6 +208,10 @@ namespace Server.Tests
             Assert.Equal(TestState.Pass, Command(11, 1).Command_state);
             // A parameter the robot does not have reads -1 and fails.
             Assert.Equal(-1L, Command(11, 2).Test_param_list[0].Result_values);
+
+            // The same parameter saved again in the next loop.
+            Assert.Equal(TestState.Finish_Success, Run(18, log));
+            Assert.Equal(Command(11, 1).Test_param_list[0].Result_values, Command(18, 1, 2).Test_param_list[0].Result_values);
         }
 
         [Fact]
@@ -242,6 +258,11 @@ namespace Server.Tests
             using EventLog log = new EventLog();
             Assert.Equal(TestState.Canceled, Run(15, log, message => DialogsUserButton.Cancel));
             Assert.Equal(TestState.Canceled, Command(15, 1).Command_state);
+            Assert.False(Testing.Test_canceled);
+
+            // A cancel inside a sub-test stops its parent too.
+            Assert.Equal(TestState.Canceled, Run(19, log, message => message == "Stop here?" ? DialogsUserButton.Cancel : DialogsUserButton.Ok));
+            Assert.False(Command(19, 2).Command_performed);
             Assert.False(Testing.Test_canceled);
         }
     }
