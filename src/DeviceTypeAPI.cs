@@ -47,7 +47,7 @@ namespace Server
                 return false;
             }
 
-            List<byte> packet = new List<byte> { (byte)API_MSG_PREAMBLE, COM_LONG_PACKET_FORMAT, 0, 0, (byte)Device_type, (byte)message_id, indication_1, indication_2 };
+            List<byte> packet = new List<byte> { API_MSG_PREAMBLE, COM_LONG_PACKET_FORMAT, 0, 0, (byte)Device_type, (byte)message_id, indication_1, indication_2 };
             if (data != null)
             {
                 packet.AddRange(data);

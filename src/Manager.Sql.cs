@@ -96,7 +96,7 @@ namespace Server
                                 Command_name = command.Command_name,
                                 Result_name = param.Result_name,
 
-                                Measured_result = ((dynamic)param.Result_values == null) ? string.Empty : ((dynamic)param.Result_values).ToString()
+                                Measured_result = (param.Result_values == null) ? string.Empty : param.Result_values.ToString()
                             };
 
                             // Default IsBIT value

@@ -142,10 +142,10 @@ namespace Server
                     // The column is unboxed as int before widening to double, so a fractional or
                     // non-int database type makes this cast throw instead of converting.
                     if (!row["MinExpectedValue"].Equals(DBNull.Value))
-                        test_command_param.Min_expected_value = (double)(int)row["MinExpectedValue"];
+                        test_command_param.Min_expected_value = (int)row["MinExpectedValue"];
 
                     if (!row["MaxExpectedValue"].Equals(DBNull.Value))
-                        test_command_param.Max_expected_value = (double)(int)row["MaxExpectedValue"];
+                        test_command_param.Max_expected_value = (int)row["MaxExpectedValue"];
 
                     if (!row["AnalizeFunction"].Equals(DBNull.Value))
                         test_command_param.Analize_function = (ResultAnalizeFunction)row["AnalizeFunction"];
@@ -358,7 +358,7 @@ namespace Server
 
                 // Subscribers receive both the raw table and the parsed list only after every row
                 // parsed; a failure skips the event.
-                Publish(new global::Server.Events.ServerSettingEvent(data_table, Software_version_table));
+                Publish(new Server.Events.ServerSettingEvent(data_table, Software_version_table));
             }
             catch (Exception ex)
             {
@@ -479,7 +479,7 @@ namespace Server
             {
                 if (Check_sql_connection(sql_param_type.Dns_path, sql_param_type.User_name, sql_param_type.Password, sql_param_type.Port))
                 {
-                    Database_api = new global::Server.API.SqlAPI(false)
+                    Database_api = new Server.API.SqlAPI(false)
                     {
                         Database_path = sql_param_type.Dns_path + sql_param_type.Port,
                         Database_username = sql_param_type.User_name,
@@ -564,7 +564,7 @@ namespace Server
 
             // The event is published only after all users are parsed; a cast failure above
             // prevents it.
-            Publish(new global::Server.Events.LanguageTableEvent(null, data_table, Robotools_translate_users));
+            Publish(new Server.Events.LanguageTableEvent(null, data_table, Robotools_translate_users));
         }
         #endregion Translate
 
@@ -587,7 +587,7 @@ namespace Server
             // told only afterwards.
             Get_selected_language(language);
 
-            Publish(new global::Server.Events.SelectedLanguageChangedEvent(language));
+            Publish(new Server.Events.SelectedLanguageChangedEvent(language));
 
         }
         #endregion "Language selection"

@@ -30,7 +30,7 @@ namespace Server
                     {
 
                         DatabaseAPI new_api = new Server.API.SqlAPI(true) { Database_path = newDbName, Database_initial_catalog = "(LocalDB)\\MSSQLLocalDB" };
-                        new_api.Create_new_database((String)table_name, GlobalVariables.LOCAL_ROBOTOOLS_SQL_SERVER_PATH);
+                        new_api.Create_new_database(table_name, GlobalVariables.LOCAL_ROBOTOOLS_SQL_SERVER_PATH);
 
                     }
 
@@ -123,7 +123,7 @@ namespace Server
 
                     foreach (LocalDatabaseBackupType table in Local_sql_server_tables_to_upload)
                     {
-                        local_api_database.Delete_all_records((String)table.Table_name);
+                        local_api_database.Delete_all_records(table.Table_name);
                     }
 
                     Local_sql_server_tables_to_upload.Clear();
@@ -168,7 +168,7 @@ namespace Server
         {
             String newDbName = Path.Combine(GlobalVariables.LOCAL_ROBOTOOLS_SQL_SERVER_PATH, Remote_sql_server_tables_to_backup.First().Database_initial_catalog + ".mdf");
             DatabaseAPI local_api_database = new Server.API.SqlAPI(true) { Database_path = newDbName, Database_initial_catalog = "(LocalDB)\\MSSQLLocalDB" };
-            String table_name = (String)Remote_sql_server_tables_to_backup.First().Table_name;
+            String table_name = Remote_sql_server_tables_to_backup.First().Table_name;
 
             DateTime local_table_modified_date = local_api_database.Get_last_updated_date_time(table_name, DataBaseItemType.TABLE);
             // A table is dropped only when its local modify time is older than the remote one. The
@@ -188,7 +188,7 @@ namespace Server
         {
             String newDbName = Path.Combine(GlobalVariables.LOCAL_ROBOTOOLS_SQL_SERVER_PATH, Remote_sql_server_tables_to_backup.First().Database_initial_catalog + ".mdf");
             DatabaseAPI local_api_database = new Server.API.SqlAPI(true) { Database_path = newDbName, Database_initial_catalog = "(LocalDB)\\MSSQLLocalDB" };
-            String table_name = (String)Remote_sql_server_tables_to_backup.First().Table_name;
+            String table_name = Remote_sql_server_tables_to_backup.First().Table_name;
             DateTime local_table_modified_date = local_api_database.Get_last_updated_date_time(table_name, DataBaseItemType.TABLE);
             DateTime local_table_structure_modified_date = local_api_database.Get_last_updated_structure_date_time(table_name);
             Add_line_to_log_file("Local Db Test", "Table name - " + table_name + ", local db last update - " + local_table_modified_date.ToString() + ", remote db last update - " + Remote_sql_server_tables_to_backup.First().Last_modify.ToString());

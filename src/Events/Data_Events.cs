@@ -124,16 +124,14 @@ namespace Server.Events
 
         public GeneralEvent(bool? debug_enable = null, bool? send_rom_crc = null, bool? factory_default = null)
         {
-            // The casts to bool below are reached only after the null test. Casting a null bool?
-            // would throw InvalidOperationException, so the test must stay in front of each cast.
             if (debug_enable != null)
-                Debug_enable = (bool)debug_enable;
+                Debug_enable = debug_enable;
 
             if (send_rom_crc != null)
-                Send_rom_crc = (bool)send_rom_crc;
+                Send_rom_crc = send_rom_crc;
 
             if (factory_default != null)
-                Factory_default = (bool)factory_default;
+                Factory_default = factory_default;
         }
     }
 
