@@ -83,8 +83,8 @@ namespace Server
                 byte[] buffer = new byte[6];
                 Encoding.ASCII.GetBytes("$SCAN", 0, 5, buffer, 0);
 
-                bool open_port_result = Try_open();
-                var read_write = Write(buffer, 0, 6);
+                Try_open();
+                Write(buffer, 0, 6);
                 // The result is whatever the handler collected during this 2.5 second wait; a slow
                 // reply yields an empty or partial list.
                 Thread.Sleep(2500);

@@ -289,9 +289,7 @@ namespace Server
                             commands_row["IsCancelButtonStopTest"] = command.Is_cancel_button_stop_test;
 
                             // InternalBitCommand is always sent as an empty string by this code.
-                            string i_bit_commands = "";
-
-                            commands_row["InternalBitCommand"] = i_bit_commands;
+                            commands_row["InternalBitCommand"] = "";
 
                             testingTableType.TVP_test_command.Rows.Add(commands_row);
 

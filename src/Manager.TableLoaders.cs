@@ -243,10 +243,9 @@ namespace Server
 
                     if (!row["OutputParameters"].Equals(DBNull.Value))
                     {
-                        var temp_output_parameters = JsonConvert.DeserializeObject<List<string>>(row["OutputParameters"].ToString(), settings);
                         // The stored JSON holds only names; each becomes a NameValue entry with no
                         // value yet, to be filled when results arrive.
-                        bit_table_row.Output_parameters = temp_output_parameters.Select(name => new NameValue(name)).ToList();
+                        bit_table_row.Output_parameters = JsonConvert.DeserializeObject<List<string>>(row["OutputParameters"].ToString(), settings).Select(name => new NameValue(name)).ToList();
                     }
 
                     if (!row["ErrorMessages"].Equals(DBNull.Value))

@@ -213,8 +213,7 @@ namespace Server
             Test_init();
 
             // Runs the command loop on the thread pool, off the caller's thread.
-            System.Threading.Tasks.Task<GlobalVariables.TestState> task = System.Threading.Tasks.Task.Run(() => Test_perform());
-            return await task;
+            return await System.Threading.Tasks.Task.Run(() => Test_perform());
         }
 
         /// <summary>
@@ -503,9 +502,7 @@ namespace Server
                                 case GlobalVariables.CommandFunctions.Save_configuration_parameter:
                                     // Reads an EEPROM value that the robot already holds and keeps
                                     // it for later steps; the value kept is the step's response.
-                                    Int64 eeprom_param_value;
-                                    eeprom_param_value = Get_configuration_param_value(command);
-                                    Configuration_parameters[command.Parameters] = eeprom_param_value;
+                                    Configuration_parameters[command.Parameters] = Get_configuration_param_value(command);
                                     Get_response = true;
                                     break;
                                 case GlobalVariables.CommandFunctions.Production_procedures:
@@ -515,8 +512,7 @@ namespace Server
                                     Production_procedures = new GlobalVariables.ProductionProcedures();
                                     Production_procedures.Production_procedures_type = (GlobalVariables.ProductionProceduresType)command.Api_message_id;
                                     Production_procedures.user_message = command.User_message;
-                                    GlobalVariables.ProductionProceduresType procedures_type = Production_procedures.Production_procedures_type;
-                                    switch (procedures_type)
+                                    switch (Production_procedures.Production_procedures_type)
                                     {
                                         // Only Set_robot_params is handled. The published event is
                                         // answered later through Production_procedure_end, and
@@ -524,9 +520,7 @@ namespace Server
                                         case GlobalVariables.ProductionProceduresType.Set_robot_params:
                                             Manager.Wait_for_production_procedure_result = true;
                                             Get_response = true;
-                                            ProductionProcedureTestEvent robot_production_procedure_set_param = new ProductionProcedureTestEvent(Production_procedures);
-                                            Manager.Publish(robot_production_procedure_set_param);
-                                            robot_production_procedure_set_param = null;
+                                            Manager.Publish(new ProductionProcedureTestEvent(Production_procedures));
                                             break;
                                     }
                                     break;
@@ -550,12 +544,10 @@ namespace Server
                                 }
                             }
                             await Check_for_internal_command(command);
-                            int ate_api_message_id = command.Api_message_id;
-                            switch (ate_api_message_id)
+                            switch (command.Api_message_id)
                             {
                                 case (int)AteAPI.AteMessageId.API_ATE_ID_MOWING_MOTORS:
-                                    int ate_api_message_type = command.Api_message_type;
-                                    switch (ate_api_message_type)
+                                    switch (command.Api_message_type)
                                     {
                                         case (int)AteAPI.AteMotorMessageId.API_ATE_ID_GET_MOTOR_PARAMETERS:
                                             // Byte layout: 0 garden type, 1 garden length, 2 wire
@@ -814,8 +806,7 @@ namespace Server
                                 case GlobalVariables.CommandFunctions.Production_procedures:
                                     // No timeout: waits until the procedure result arrives or the
                                     // test is cancelled.
-                                    int? time_out = null;
-                                    await Waiting_for_production_procedure_result(time_out);
+                                    await Waiting_for_production_procedure_result(null);
                                     List<byte> decoder_value = new List<byte>();
                                     List<GlobalVariables.DBComplexStringParse> decoder_string_complex = GlobalFunctions.Convert_db_complex_string_to_list(command.Parameters);
                                     if (decoder_string_complex.Count > 0)
@@ -1118,8 +1109,7 @@ namespace Server
                         }
                         else
                         {
-                            List<GlobalVariables.DBComplexStringParse> db_complex_string = new List<GlobalVariables.DBComplexStringParse>();
-                            db_complex_string = GlobalFunctions.Convert_db_complex_string_to_list(command.Fail_next_command);
+                            List<GlobalVariables.DBComplexStringParse> db_complex_string = GlobalFunctions.Convert_db_complex_string_to_list(command.Fail_next_command);
                             bool test_end = true;
                             foreach (GlobalVariables.DBComplexStringParse range in db_complex_string)
                             {
