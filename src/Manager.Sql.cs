@@ -633,13 +633,13 @@ namespace Server
                             {
                                 switch (client_test_type.Project_id)
                                 {
-                                    case 1:
+                                    case (int)RobotoolsProjectType.Realese:
                                         test_type.Show_on_release_version = true;
                                         break;
-                                    case 2:
+                                    case (int)RobotoolsProjectType.Beta:
                                         test_type.Show_on_beta_version = true;
                                         break;
-                                    case 3:
+                                    case (int)RobotoolsProjectType.Dev:
                                         test_type.Show_on_dev_version = true;
                                         break;
                                     case 4:

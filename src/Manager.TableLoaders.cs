@@ -390,7 +390,7 @@ namespace Server
                     // Parameter columns are read in order from "Param 1" up to "Param 150" and
                     // reading stops at the first null, so a gap hides every later parameter of the
                     // row.
-                    for (int i = 1; i <= 150; i++)
+                    for (int i = 1; i <= DEBUG_MAX_PARAM; i++)
                     {
                         if (!row["Param " + i].Equals(DBNull.Value))
                         {
